@@ -1,0 +1,11 @@
+namespace SelviZa.TALMETRA.Interop
+{
+    /// <summary>
+    /// The values are implicit, with absolute as 0 and relative as 1.
+    /// </summary>
+    public enum LGGMToolCoordinateType
+    {
+        LGGM_CT_ABSOLUTE,
+        LGGM_CT_RELATIVE
+    }
+}

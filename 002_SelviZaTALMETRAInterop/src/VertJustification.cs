@@ -1,0 +1,12 @@
+namespace SelviZa.TALMETRA.Interop
+{
+    /// <summary>
+    /// Implicit values 0 to 2 cross the interop boundary, so keep the members in this order.
+    /// </summary>
+    public enum VertJustification
+    {
+        VERT_JUSTIFICATION_TOP,
+        VERT_JUSTIFICATION_CENTER,
+        VERT_JUSTIFICATION_BOTTOM
+    }
+}

@@ -1,0 +1,12 @@
+namespace SelviZa.TALMETRA.Interop
+{
+    /// <summary>
+    /// Starts at 1, so zero is not a valid member.
+    /// </summary>
+    public enum __MIDL___MIDL_itf_TALMETRA2ENET_0910_0002
+    {
+        esriSelectionOptionNormal = 1,
+        esriSelectionOptionOnlyOne,
+        esriSelectionOptionEmpty
+    }
+}

@@ -1,0 +1,12 @@
+namespace SelviZa.TALMETRA.Interop
+{
+    /// <summary>
+    /// Implicit 0 to 2 from declaration order.
+    /// </summary>
+    public enum __MIDL___MIDL_itf_TALMETRA2ENET_0965_0001
+    {
+        esriAllFeatures,
+        esriVisibleFeatures,
+        esriSelectedFeatures
+    }
+}
