@@ -98,7 +98,7 @@ namespace SelviZa.TALMETRA.Interop
 
             public void Dispose()
             {
-                Finalize();
+                GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
                 GC.SuppressFinalize(this);
             }
 

@@ -314,7 +314,7 @@ namespace SelviZa.TALMETRA.Interop
             {
                 // Suppressing finalization after the explicit call keeps the finalizer from
                 // running again.
-                Finalize();
+                GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
                 GC.SuppressFinalize(this);
             }
 

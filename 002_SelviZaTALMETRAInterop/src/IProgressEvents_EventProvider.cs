@@ -170,7 +170,7 @@ namespace SelviZa.TALMETRA.Interop
             {
                 // Suppressing finalization after this explicit call keeps the finalizer from
                 // running a second time.
-                Finalize();
+                GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
                 GC.SuppressFinalize(this);
             }
 

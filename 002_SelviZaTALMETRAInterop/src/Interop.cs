@@ -107,7 +107,7 @@ namespace SelviZa.TALMETRA.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	} // class
@@ -308,7 +308,7 @@ namespace SelviZa.TALMETRA.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	} // class
@@ -667,7 +667,7 @@ namespace SelviZa.TALMETRA.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	} // class

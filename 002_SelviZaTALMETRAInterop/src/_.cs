@@ -22,7 +22,7 @@ namespace SelviZa.TALMETRA.Interop {
         /// Each handler reads its delegate field once per call. A null field makes the event a
         /// no-op, so the source still gets a normal return when nobody listens.
         /// </summary>
-        public void BeforeCurrentToolChange(PRISATROCommandManager commandManager, ILGGMTool tool) {
+        public void BeforeCurrentToolChange(LGGMCommandManager commandManager, ILGGMTool tool) {
             if (m_BeforeCurrentToolChangeDelegate != null) {
                 // Any exception the handler throws is not caught here and passes back to the
                 // calling COM source.
@@ -31,21 +31,21 @@ namespace SelviZa.TALMETRA.Interop {
             }
         }
 
-        public void AfterCurrentToolChange(PRISATROCommandManager commandManager, ILGGMTool tool) {
+        public void AfterCurrentToolChange(LGGMCommandManager commandManager, ILGGMTool tool) {
             if (m_AfterCurrentToolChangeDelegate != null) {
                 m_AfterCurrentToolChangeDelegate.Invoke(commandManager, tool);
                 return;
             }
         }
 
-        public void BeforeCommandExecute(PRISATROCommandManager commandManager, ILGGMCommand command) {
+        public void BeforeCommandExecute(LGGMCommandManager commandManager, ILGGMCommand command) {
             if (m_BeforeCommandExecuteDelegate != null) {
                 m_BeforeCommandExecuteDelegate.Invoke(commandManager, command);
                 return;
             }
         }
 
-        public void AfterCommandExecute(PRISATROCommandManager commandManager, ILGGMCommand command) {
+        public void AfterCommandExecute(LGGMCommandManager commandManager, ILGGMCommand command) {
             if (m_AfterCommandExecuteDelegate != null) {
                 m_AfterCommandExecuteDelegate.Invoke(commandManager, command);
                 return;

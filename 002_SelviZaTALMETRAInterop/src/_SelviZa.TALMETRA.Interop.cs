@@ -204,7 +204,7 @@ namespace SelviZa.TALMETRA.Interop{
 
 	   public void Dispose()
 	   {
-		   this.Finalize();
+		   GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		   // SuppressFinalize removes this object from the finalization queue once Dispose has
 		   // run.
 		   System.GC.SuppressFinalize(this);
@@ -322,7 +322,7 @@ namespace SelviZa.TALMETRA.Interop{
 
 	   public void Dispose()
 	   {
-		   this.Finalize();
+		   GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		   System.GC.SuppressFinalize(this);
 	   }
 
@@ -437,7 +437,7 @@ namespace SelviZa.TALMETRA.Interop{
 
 	   public void Dispose()
 	   {
-		   this.Finalize();
+		   GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		   System.GC.SuppressFinalize(this);
 	   }
 
@@ -828,7 +828,7 @@ namespace SelviZa.TALMETRA.Interop{
 
 	   public void Dispose()
 	   {
-		   this.Finalize();
+		   GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		   System.GC.SuppressFinalize(this);
 	   }
 

@@ -1,0 +1,13 @@
+// Stand-in for the host's type library (SelviZa.TALMETRA.Interop): the point manager.
+// Compiled into the 002 assembly.
+namespace SelviZa.TALMETRA.Interop
+{
+    public interface IPointMgr
+    {
+    }
+
+    public interface PointMgr
+    {
+    }
+
+}

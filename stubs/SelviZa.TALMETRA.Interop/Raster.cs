@@ -1,0 +1,13 @@
+// Stand-in for the host's type library (SelviZa.TALMETRA.Interop): raster reading.
+// Compiled into the 002 assembly.
+namespace SelviZa.TALMETRA.Interop
+{
+    public interface IRaster
+    {
+    }
+
+    public interface IDataset
+    {
+    }
+
+}
