@@ -2,7 +2,7 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface LGGMCommandManager
+    public partial interface LGGMCommandManager
     {
     }
 

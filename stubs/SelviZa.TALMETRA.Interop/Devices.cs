@@ -2,15 +2,15 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface IMotionDevice3D
+    public partial interface IMotionDevice3D
     {
     }
 
-    public interface ISystemMouseDevice
+    public partial interface ISystemMouseDevice
     {
     }
 
-    public interface ISysMouseTrapper
+    public partial interface ISysMouseTrapper
     {
     }
 

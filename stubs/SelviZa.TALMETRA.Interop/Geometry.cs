@@ -2,15 +2,15 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface IPoint3D
+    public partial interface IPoint3D
     {
     }
 
-    public interface IPoint3DCollection
+    public partial interface IPoint3DCollection
     {
     }
 
-    public interface Mbr2D
+    public partial interface Mbr2D
     {
     }
 

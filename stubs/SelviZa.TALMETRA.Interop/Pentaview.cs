@@ -3,7 +3,7 @@
 // cannot be created under Mono; nothing here implements them. Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface IPentaviewCtl
+    public partial interface IPentaviewCtl
     {
         double ViewScale { get; set; }
         lclDisplayMouseMode MouseMode { get; set; }
@@ -67,13 +67,13 @@ namespace SelviZa.TALMETRA.Interop
         PentaviewLayout GetStereoLayout();
     }
 
-    public interface IPentaviewCtl4
+    public partial interface IPentaviewCtl4
     {
         void SetBackgroundRGB(byte red, byte green, byte blue);
         void GetBackgroundRGB(out byte red, out byte green, out byte blue);
     }
 
-    public interface IPentaviewCtl7
+    public partial interface IPentaviewCtl7
     {
         void SetZoomBoxRGB(byte r, byte g, byte b);
         void GetZoomBoxRGB(out byte r, out byte g, out byte b);
@@ -83,7 +83,7 @@ namespace SelviZa.TALMETRA.Interop
         bool ZoomBoxXOR { get; set; }
     }
 
-    public interface IPentaviewWindowBounds
+    public partial interface IPentaviewWindowBounds
     {
         void StereoBounds(out int x, out int y, out int height, out int width);
         void LeftMonoBounds(out int x, out int y, out int height, out int width);

@@ -2,11 +2,11 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface IPointMgr
+    public partial interface IPointMgr
     {
     }
 
-    public interface PointMgr
+    public partial interface PointMgr
     {
     }
 

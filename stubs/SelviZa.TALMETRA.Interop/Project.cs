@@ -2,19 +2,19 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface IAssetInfo
+    public partial interface IAssetInfo
     {
     }
 
-    public interface IProject
+    public partial interface IProject
     {
     }
 
-    public interface IOrientedImage
+    public partial interface IOrientedImage
     {
     }
 
-    public interface IImagePair
+    public partial interface IImagePair
     {
     }
 

@@ -2,11 +2,11 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface IRaster
+    public partial interface IRaster
     {
     }
 
-    public interface IDataset
+    public partial interface IDataset
     {
     }
 

@@ -2,23 +2,23 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface ISpatialReference
+    public partial interface ISpatialReference
     {
     }
 
-    public interface ICoordinateSystem
+    public partial interface ICoordinateSystem
     {
     }
 
-    public interface IGeographicCoordinateSystem
+    public partial interface IGeographicCoordinateSystem
     {
     }
 
-    public interface IProjectedCoordinateSystem
+    public partial interface IProjectedCoordinateSystem
     {
     }
 
-    public interface ISpheroid
+    public partial interface ISpheroid
     {
     }
 

@@ -2,15 +2,15 @@
 // Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface TerrainPoint
+    public partial interface TerrainPoint
     {
     }
 
-    public interface TerrainBreakline
+    public partial interface TerrainBreakline
     {
     }
 
-    public interface IGDOEditor
+    public partial interface IGDOEditor
     {
     }
 

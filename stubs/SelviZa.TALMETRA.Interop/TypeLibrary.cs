@@ -2,207 +2,207 @@
 // Nothing outside 002 uses them, so they are declared without members. Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
-    public interface Camera
+    public partial interface Camera
     {
     }
 
-    public interface DescColumn
+    public partial interface DescColumn
     {
     }
 
-    public interface DockableWinCtl
+    public partial interface DockableWinCtl
     {
     }
 
-    public interface DvoDisplayCtl
+    public partial interface DvoDisplayCtl
     {
     }
 
-    public interface IAccelerator
+    public partial interface IAccelerator
     {
     }
 
-    public interface IAdditionalParameterModel
+    public partial interface IAdditionalParameterModel
     {
     }
 
-    public interface IAnnotateProperties
+    public partial interface IAnnotateProperties
     {
     }
 
-    public interface IAreaOfInterest
+    public partial interface IAreaOfInterest
     {
     }
 
-    public interface IBinFunction
+    public partial interface IBinFunction
     {
     }
 
-    public interface ICSTransformation
+    public partial interface ICSTransformation
     {
     }
 
-    public interface IClone
+    public partial interface IClone
     {
     }
 
-    public interface ICommandBars
+    public partial interface ICommandBars
     {
     }
 
-    public interface ICommandEvent
+    public partial interface ICommandEvent
     {
     }
 
-    public interface ICommandItem
+    public partial interface ICommandItem
     {
     }
 
-    public interface ICursor
+    public partial interface ICursor
     {
     }
 
-    public interface IDisplay
+    public partial interface IDisplay
     {
     }
 
-    public interface IDisplayFeedback
+    public partial interface IDisplayFeedback
     {
     }
 
-    public interface IDvoContainer
+    public partial interface IDvoContainer
     {
     }
 
-    public interface IDvoGLX2D
+    public partial interface IDvoGLX2D
     {
     }
 
-    public interface IDvoGLXRender2D
+    public partial interface IDvoGLXRender2D
     {
     }
 
-    public interface IEnumDataset
+    public partial interface IEnumDataset
     {
     }
 
-    public interface IEnumRasterBand
+    public partial interface IEnumRasterBand
     {
     }
 
-    public interface IFeatureDataset
+    public partial interface IFeatureDataset
     {
     }
 
-    public interface IFeatureLayer
+    public partial interface IFeatureLayer
     {
     }
 
-    public interface IField
+    public partial interface IField
     {
     }
 
-    public interface IFields
+    public partial interface IFields
     {
     }
 
-    public interface IFileNames
+    public partial interface IFileNames
     {
     }
 
-    public interface IFrameElement
+    public partial interface IFrameElement
     {
     }
 
-    public interface IGeoDataset
+    public partial interface IGeoDataset
     {
     }
 
-    public interface IGeometry
+    public partial interface IGeometry
     {
     }
 
-    public interface ILayer
+    public partial interface ILayer
     {
     }
 
-    public interface IPixelBlock
+    public partial interface IPixelBlock
     {
     }
 
-    public interface IPnt
+    public partial interface IPnt
     {
     }
 
-    public interface IRasterBand2
+    public partial interface IRasterBand2
     {
     }
 
-    public interface IRasterMapModel
+    public partial interface IRasterMapModel
     {
     }
 
-    public interface IRasterStatistics
+    public partial interface IRasterStatistics
     {
     }
 
-    public interface IRect
+    public partial interface IRect
     {
     }
 
-    public interface IScreenDisplay
+    public partial interface IScreenDisplay
     {
     }
 
-    public interface ISelection
+    public partial interface ISelection
     {
     }
 
-    public interface ISpatialReferenceInfo
+    public partial interface ISpatialReferenceInfo
     {
     }
 
-    public interface IStatusBar
+    public partial interface IStatusBar
     {
     }
 
-    public interface ISymbol
+    public partial interface ISymbol
     {
     }
 
-    public interface IVector
+    public partial interface IVector
     {
     }
 
-    public interface IXForm
+    public partial interface IXForm
     {
     }
 
-    public interface LRUCachePolicy
+    public partial interface LRUCachePolicy
     {
     }
 
-    public interface OrientedRasterSpace
+    public partial interface OrientedRasterSpace
     {
     }
 
-    public interface RasterColormap
+    public partial interface RasterColormap
     {
     }
 
-    public interface RasterDataset
+    public partial interface RasterDataset
     {
     }
 
-    public interface RasterHistogram
+    public partial interface RasterHistogram
     {
     }
 
-    public interface TALMETRAController
+    public partial interface TALMETRAController
     {
     }
 
-    public interface Vector
+    public partial interface Vector
     {
     }
 
