@@ -10,4 +10,12 @@ namespace SelviZa.TALMETRA.Interop
     {
     }
 
+    /// <summary>
+    /// The raster stand-in's own hook, not the host's: the pixels of a raster read from an image file,
+    /// for the display stand-in to draw.
+    /// </summary>
+    public interface IStandInRaster
+    {
+        System.Drawing.Bitmap Bitmap { get; }
+    }
 }
