@@ -520,7 +520,9 @@ namespace SelviZa.TALMETRA.Interop
         dvcInternal = -1,
         dvcPress = 0,
         dvcRelease = 1,
-        dvcPressRelease = 2
+        dvcPressRelease = 2,
+        // An event raised on a timer rather than by a button.
+        dvcEventOnTime = 3
     }
 
     public enum tagesriDisplayFilterFlags

@@ -172,6 +172,11 @@ namespace SelviZa.TALMETRA.Interop
         AM_STICKY = 2,
 
         AM_MANUAL = 3,
+
+        // The project explorer's spellings, with the same values.
+        AssetDisplayMode_Pervasive = AM_ALLVIEWPORTS,
+        AssetDisplayMode_OneShot = AM_CURRENTVIEWPORT,
+        AssetDisplayMode_PersistentSticky = AM_STICKY,
     }
 
     [Guid("57B0C0FE-967D-11D3-8161-00C04F680FFF")]

@@ -71,13 +71,27 @@ namespace SelviZa.TALMETRA.Interop {
         RU_ZOOMIN,
         RU_ZOOMOUT,
     }
+    /// <summary>
+    /// Each value has the type library's RS_* name and the dvo_stretch_* name that the image
+    /// adjustment panel and the preferences use; dvoDRAFrequentValue (6) is the preferences'
+    /// default. ToString looks a value up by a binary search over the names in declaration order,
+    /// so each pair stands in the order that makes that search land on the dvo_stretch_* name, the
+    /// one the preferences store and read back.
+    /// </summary>
     public enum dvoRasterStretchType {
+        dvo_stretch_other = 0,
         RS_NONE = 0,
-        RS_MINMAX,
-        RS_LINEAR,
-        RS_STDDEV,
-        RS_HISTOEQ,
-        RS_PERCENTAGE,
+        dvo_stretch_min_max = 1,
+        RS_MINMAX = 1,
+        dvo_stretch_linear = 2,
+        RS_LINEAR = 2,
+        dvo_stretch_std_dev = 3,
+        RS_STDDEV = 3,
+        RS_HISTOEQ = 4,
+        dvo_stretch_hist_eq = 4,
+        RS_PERCENTAGE = 5,
+        dvo_stretch_percentage = 5,
+        dvoDRAFrequentValue = 6,
     }
     /// <summary>
     /// RM_STATIC and RM_DYNAMIC are 1 and 2, and the buffer members are single bits from 4 to 64. A

@@ -7,7 +7,6 @@ namespace SelviZa.ViewPlexLib
 	using System.Windows.Forms;
 	using System.Runtime.InteropServices;
 	using SelviZa.TALMETRA.Interop;
-	using SelviZa.AddInModuleManagement;
 
 
 	[ClassInterface(ClassInterfaceType.None)]
@@ -84,7 +83,7 @@ namespace SelviZa.ViewPlexLib
 
 			try
 			{
-				SelviZa.PRISATRORegistry.RegistryUtils reg = new SelviZa.PRISATRORegistry.RegistryUtils();
+				SelviZa.LansaVel.RegistryUtils reg = new SelviZa.LansaVel.RegistryUtils();
 				string szPath = reg.GetLPSHomePath()+@"Icons\";
 
 				// If the icon cannot be loaded, the error is ignored and the designer's image 0

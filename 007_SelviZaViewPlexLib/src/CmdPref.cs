@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
-using WinAPI;
 
-using LGGMRegistry;
 
 namespace SelviZa.ViewPlexLib {
     /// Class for command preferences handling 

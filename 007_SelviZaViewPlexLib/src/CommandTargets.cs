@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using SelviZa.ManagedWrappers;
 using SelviZa.TALMETRA.Interop;
 
 

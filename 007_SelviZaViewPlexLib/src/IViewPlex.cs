@@ -7,7 +7,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 
-using WinAPI = SelviZa.WindowsAPI.WindowsApi;
 
 using SelviZa.TALMETRA.Interop;
 using SelviZa.ViewPlexLib.SettingsDlg;
@@ -762,7 +761,11 @@ namespace SelviZa.ViewPlexLib
 		/// </summary>
 		Left = 0,
 		Right,
-        Pair
+        Pair,
+        // The ground control point panel's spellings, with the same values.
+        RenderLeft = Left,
+        RenderRight = Right,
+        RenderPairing = Pair
 	};
 	#endregion
 

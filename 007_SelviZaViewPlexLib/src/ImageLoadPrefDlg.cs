@@ -1,29 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using SelviZa.ViewPlexLib.SettingsDlg;
 
 namespace SelviZa.ViewPlexLib
 {
-	public enum AngularUnitPref
-	{
-		DMS = 0,
-		DecimalDegrees,
-		Radians
-	}
-
-	/// <summary>
-	/// The fixed GUID identifies this enum to COM. Members take 0 to 3 in declaration order, so
-	/// reordering them changes the stored values.
-	/// </summary>
-	[GuidAttribute("A226CC18-8E87-48b7-BECE-36B5F56A1622")]
-	public enum ImageLoadPref
-	{
-		LoadDefaultAlways = 0,
-		LoadCurrentAlways,
-		LoadCurrentIfInOverlap,
-		LoadCurrentIfInLR
-	}
-
 	public class ImageLoadPrefDlg : Form
 	{
 		private System.Windows.Forms.Label label2;

@@ -58,9 +58,9 @@ namespace SelviZa.ViewPlexLib
 			// A cursor that fails to load stays null; construction still succeeds.
 			try
 			{
-				m_ZoomInCursor = PRISATROCursorUtils.LoadCursor("ZoomIn.cur");
-				m_ZoomOutCursor = PRISATROCursorUtils.LoadCursor ( "ZoomOut.cur" ) ;
-				m_PanCursor = PRISATROCursorUtils.LoadCursor ( "Pan.cur" ) ;
+				m_ZoomInCursor = SelviZa.Utils.LGGMCursorUtils.LoadCursor("ZoomIn.cur");
+				m_ZoomOutCursor = SelviZa.Utils.LGGMCursorUtils.LoadCursor ( "ZoomOut.cur" ) ;
+				m_PanCursor = SelviZa.Utils.LGGMCursorUtils.LoadCursor ( "Pan.cur" ) ;
 
 			}
 			catch
@@ -94,7 +94,7 @@ namespace SelviZa.ViewPlexLib
 		private TextBox textBox1;
 		private Button buttonFitToWindow;
 		private HelpButton buttonHelp ;
-		private DoubleBufferPanel panelMap;
+		private SelviZa.Forms.Controls.DoubleBufferPanel panelMap;
 		private IContainer components;
 
 		private void m_Parent_ActiveViewPortChanged(object sender, IViewPort vp)

@@ -116,6 +116,10 @@ namespace SelviZa.ViewPlexLib
 			{
 				return m_PointMgr;
 			}
+			set
+			{
+				Follow(ref m_PointMgr, value, UpdateGPDisplay);
+			}
 		}
 
 		public PointMgr LeftImagePointManager
@@ -124,6 +128,10 @@ namespace SelviZa.ViewPlexLib
 			{
 				return m_iLPointMgr;
 			}
+			set
+			{
+				Follow(ref m_iLPointMgr, value, UpdateIPDisplay);
+			}
 		}
 
 		public PointMgr RightImagePointManager
@@ -131,6 +139,10 @@ namespace SelviZa.ViewPlexLib
 			get
 			{
 				return m_iRPointMgr;
+			}
+			set
+			{
+				Follow(ref m_iRPointMgr, value, UpdateIPDisplay);
 			}
 		}
 

@@ -79,13 +79,13 @@ namespace SelviZa.ViewPlexLib
 
 				// The geoLinked icon definition (the proper icon for the arrow box).
 				//
-				m_geolinked = SelviZa.Utils.PRISATROIconUtils.LoadIcon("globe.ico");
-				m_limgLinked = SelviZa.Utils.PRISATROIconUtils.LoadIcon("LeftImg.ico");
-				m_rimgLinked = SelviZa.Utils.PRISATROIconUtils.LoadIcon("RightImg.ico");
-				m_locked = SelviZa.Utils.PRISATROIconUtils.LoadIcon("locked.ico");
-				m_sync = SelviZa.Utils.PRISATROIconUtils.LoadIcon("ImageSync.ico");
-				m_lground = SelviZa.Utils.PRISATROIconUtils.LoadIcon("LeftGround.ico");
-				m_rground = SelviZa.Utils.PRISATROIconUtils.LoadIcon("RightGround.ico");
+				m_geolinked = SelviZa.Utils.LGGMIconUtils.LoadIcon("globe.ico");
+				m_limgLinked = SelviZa.Utils.LGGMIconUtils.LoadIcon("LeftImg.ico");
+				m_rimgLinked = SelviZa.Utils.LGGMIconUtils.LoadIcon("RightImg.ico");
+				m_locked = SelviZa.Utils.LGGMIconUtils.LoadIcon("locked.ico");
+				m_sync = SelviZa.Utils.LGGMIconUtils.LoadIcon("ImageSync.ico");
+				m_lground = SelviZa.Utils.LGGMIconUtils.LoadIcon("LeftGround.ico");
+				m_rground = SelviZa.Utils.LGGMIconUtils.LoadIcon("RightGround.ico");
 
 				// create the panels
 				//
@@ -178,6 +178,15 @@ namespace SelviZa.ViewPlexLib
 			get
 			{
 				return m_PointMgr;
+			}
+			set
+			{
+				// The bar follows the moves of this point manager alone; null follows none.
+				if (m_PointMgr != null)
+					m_PointMgr.PointMovedEvent -= new ILGGMPointMovedEvent_PointMovedEventEventHandler(this.VPStatusBar_PointMoved);
+				m_PointMgr = value;
+				if (m_PointMgr != null)
+					m_PointMgr.PointMovedEvent += new ILGGMPointMovedEvent_PointMovedEventEventHandler(this.VPStatusBar_PointMoved);
 			}
 		}
 

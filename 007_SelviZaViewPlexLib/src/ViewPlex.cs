@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using IPersistFile = System.Runtime.InteropServices.ComTypes.IPersistFile;
 using OBRALIA;
 using System.IO;
 
@@ -2084,6 +2085,15 @@ namespace SelviZa.ViewPlexLib {
             c = m_DockingManager.Contents.Add(m_ImageAdjustmentPanel, ViewPlexResources.VPPanel_ImageAdjustment);
             c.CloseButton = m_bShowPanelCloseButtons;
             m_ImageAdjustmentPanel.Tag = c;
+            m_DockingManager.AddContentToZone(c, wc.ParentZone,1);
+
+            // --------- Image overview panel ---------
+            // Built after the project explorer, whose tree selection it follows.
+            m_OverviewPanel = new ImageOverviewPanel(this);
+
+            c = m_DockingManager.Contents.Add(m_OverviewPanel, "Image Overview");
+            c.CloseButton = m_bShowPanelCloseButtons;
+            m_OverviewPanel.Tag = c;
             m_DockingManager.AddContentToZone(c, wc.ParentZone,1);
 
             // All panels start visible. The personality can be changed afterward.
@@ -4543,8 +4553,8 @@ namespace SelviZa.ViewPlexLib {
 		protected void SetupSystemMenu()
 		{
 			// Does nothing before the preferences exist. This is needed because Resize can fire
-			// during InitializeComponent.
-			if (m_preferences == null)
+			// during InitializeComponent. The system menu is Windows' own: elsewhere there is none.
+			if (m_preferences == null || Environment.OSVersion.Platform != PlatformID.Win32NT)
 			{
 				return;
 			}
@@ -4939,6 +4949,8 @@ namespace SelviZa.ViewPlexLib {
 
  	
  	#region Viewport Iterator Class
+    // An older copy of the class in ViewPortEnumerator.cs, which is the one built.
+#if false
     //This is the class that enumerate the viewports in the UI
     public class ViewPortEnumerator : IEnumerator
     {
@@ -5012,5 +5024,6 @@ namespace SelviZa.ViewPlexLib {
             }
         }
     }
+#endif
     #endregion
 }

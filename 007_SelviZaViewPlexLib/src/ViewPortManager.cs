@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using SelviZa.ViewPlexLib.Util;
 using SelviZa.TALMETRA.Interop;
 
 namespace SelviZa.ViewPlexLib
@@ -1470,8 +1469,9 @@ namespace SelviZa.ViewPlexLib
         private void SetupSystemMenu()
         {
             // The system menu exists only once the window handle does. SizeChanged calls this
-            // again so that the setting is applied after the handle is created.
-            if (this.IsHandleCreated)
+            // again so that the setting is applied after the handle is created. The system menu is
+            // Windows' own: elsewhere there is none.
+            if (this.IsHandleCreated && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 IntPtr sysMenu = GetSystemMenu(this.Handle, 0);
                 // The last argument 0 enables the close item and 1 greys it out.

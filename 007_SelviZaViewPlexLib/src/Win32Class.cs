@@ -5,7 +5,7 @@ using HWND = System.IntPtr;
 /// <summary>
 /// Constants and native entry points for OLE structured storage and user32.
 /// </summary>
-public class Win32Class
+public partial class Win32Class
 {
     // constants for storages
     public const int STGC_DEFAULT = 0;
@@ -95,14 +95,25 @@ public class Win32Class
     public static extern int StgCreateDocfile([MarshalAs(UnmanagedType.LPWStr)] string wcsName,
                           int grfMode, int reserved, out UCOMIStorage stgCreate);
 
-    [DllImport("USER32.DLL")]
-    public static extern bool MessageBeep(int type);
+    /// <summary>
+    /// Plays the system beep; the sound type is not told apart.
+    /// </summary>
+    public static bool MessageBeep(int type)
+    {
+        System.Media.SystemSounds.Beep.Play();
+        return true;
+    }
 
     /// <summary>
-    /// Fills the point in screen coordinates. A false return leaves the point unchanged.
+    /// Fills the point in screen coordinates.
     /// </summary>
-    [DllImport("USER32.DLL")]
-    public static extern bool GetCursorPos(ref POINT lpPoint);
+    public static bool GetCursorPos(ref POINT lpPoint)
+    {
+        System.Drawing.Point p = System.Windows.Forms.Cursor.Position;
+        lpPoint.X = p.X;
+        lpPoint.Y = p.Y;
+        return true;
+    }
 
     ///<summary>
     ///Passes the specified message to the specified window procedure.

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SelviZa.OBRALIA.ImageMap;
 using SelviZa.TALMETRA.Interop;
-using SelviZa.GRAnalyst;
+using IPersistFile = System.Runtime.InteropServices.ComTypes.IPersistFile;
 
 namespace SelviZa.ViewPlexLib.SettingsDlg
 {

@@ -43,7 +43,7 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
     }//ISettingsContainerDlg
 
     /// <summary>
-    /// The values are implicit (0 to 3). Inserting or reordering members shifts every later value
+    /// The values are implicit (0 to 4). Inserting or reordering members shifts every later value
     /// seen by callers.
     /// </summary>
     [GuidAttribute("A226CC18-8E87-48b7-BECE-36B5F56A1622")]
@@ -52,7 +52,10 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
         LoadDefaultAlways,
         LoadCurrentAlways,
         LoadCurrentIfInOverlap,
-        LoadCurrentIfInLR
+        LoadCurrentIfInLR,
+        // The ground control point panel's mode: images are loaded as documents that the
+        // project does not track.
+        NoImportDocumentTracking
     };
 
     //end SettingsDlg interface defs
