@@ -1760,6 +1760,16 @@ namespace SelviZa.ViewPlexLib {
         }
         private void InitializeScreen()
         {
+            // Where the form makes an MDI client of its own (Mono does) the designer's one would
+            // only cover it and the windows in it.
+            foreach (Control c in Controls)
+            {
+                if (c is MdiClient && c != mdiArea)
+                {
+                    Controls.Remove(mdiArea);
+                    break;
+                }
+            }
             Rectangle r = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
             // The window is 68% of the primary screen width and 75% of its height. For example,
             // 1920x1080 gives 1305x810.
