@@ -1,7 +1,9 @@
 // Stand-in for the host's type library (SelviZa.TALMETRA.Interop): the stereo display's layers, layer
-// enumerators and feedback objects. Compiled into the 002 assembly.
+// enumerators and feedback objects, and a plain enumerator over a list of layers for the display stand-in.
+// Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
+    using System.Collections.Generic;
     using System.Drawing;
 
     public partial interface IDvoLayer
@@ -17,6 +19,39 @@ namespace SelviZa.TALMETRA.Interop
         int Count { get; }
         IDvoLayer CurrentLayer { get; }
         void Next();
+    }
+
+    /// <summary>Walks a copy of a list of layers, from the first one.</summary>
+    public class DvoLayerEnumStandIn : IDvoEnumLayers
+    {
+        private readonly List<IDvoLayer> m_layers;
+        private int m_current;
+
+        public DvoLayerEnumStandIn(IEnumerable<IDvoLayer> layers)
+        {
+            m_layers = new List<IDvoLayer>(layers);
+        }
+
+        public void Reset()
+        {
+            m_current = 0;
+        }
+
+        public int Count
+        {
+            get { return m_layers.Count; }
+        }
+
+        public IDvoLayer CurrentLayer
+        {
+            get { return m_current < m_layers.Count ? m_layers[m_current] : null; }
+        }
+
+        public void Next()
+        {
+            if (m_current < m_layers.Count)
+                m_current++;
+        }
     }
 
     public partial interface IDvoFeedbackObject
