@@ -211,13 +211,13 @@ namespace GalvaNex.Controls
 			tableSize = size;
 			// The grid keeps one free row and column beyond the selection while the limit allows.
 			Size grow = displaySize;
-			if (tableSize.Width >= grow.Width && (maxTableSize.Width <= 0 || grow.Width < maxTableSize.Width))
+			if (tableSize.Width >= grow.Width)
 			{
-				grow.Width = tableSize.Width + 1;
+				grow.Width = maxTableSize.Width > 0 ? Math.Min(tableSize.Width + 1, maxTableSize.Width) : tableSize.Width + 1;
 			}
-			if (tableSize.Height >= grow.Height && (maxTableSize.Height <= 0 || grow.Height < maxTableSize.Height))
+			if (tableSize.Height >= grow.Height)
 			{
-				grow.Height = tableSize.Height + 1;
+				grow.Height = maxTableSize.Height > 0 ? Math.Min(tableSize.Height + 1, maxTableSize.Height) : tableSize.Height + 1;
 			}
 			if (grow != displaySize)
 			{
