@@ -10,6 +10,14 @@ namespace SelviZa.TALMETRA.Interop
     using System.Runtime.InteropServices;
     using NetTopologySuite.Geometries;
 
+    /// <summary>The height profile of a feathering buffer, from the edited area out to the untouched surface.</summary>
+    public enum tdoFeatheringType
+    {
+        tdoFeatheringTypeLinear = 1,
+        tdoFeatheringTypeConvex = 2,
+        tdoFeatheringTypeConcave = 3,
+    }
+
     [Guid("A41E6C2F-2B35-4C8D-9E71-5D0B3F6A4001")]
     public partial interface ITerrainOperator
     {
