@@ -1193,26 +1193,31 @@ namespace SelviZa.TALMETRA.Interop
             }
         }
 
+        /// <summary>Draws the visible part of an image through a world transform onto its corners on the screen.</summary>
         private void DrawEye(Graphics g, Pane pane, Eye eye, ColorMatrix matrix)
         {
-            RectangleF source = VisibleSource(pane, eye);
+            Rectangle source = VisibleSource(pane, eye);
             if (source.Width <= 0 || source.Height <= 0)
                 return;
             PointF[] corners = new PointF[] {
                 ImageToScreen(pane, eye, source.Left, source.Top),
                 ImageToScreen(pane, eye, source.Right, source.Top),
                 ImageToScreen(pane, eye, source.Left, source.Bottom) };
+            GraphicsState state = g.Save();
             using (ImageAttributes attributes = new ImageAttributes())
+            using (Matrix toScreen = new Matrix(source, corners))
             {
                 attributes.SetColorMatrix(matrix);
                 g.InterpolationMode = m_scale >= 1 ? InterpolationMode.NearestNeighbor : InterpolationMode.Bilinear;
                 g.PixelOffsetMode = PixelOffsetMode.Half;
-                g.DrawImage(eye.Bitmap, corners, source, GraphicsUnit.Pixel, attributes);
+                g.MultiplyTransform(toScreen);
+                g.DrawImage(eye.Bitmap, source, source.X, source.Y, source.Width, source.Height, GraphicsUnit.Pixel, attributes);
             }
+            g.Restore(state);
         }
 
         /// <summary>The part of an image that falls in a pane, in image pixels (one pixel more on each side).</summary>
-        private RectangleF VisibleSource(Pane pane, Eye eye)
+        private Rectangle VisibleSource(Pane pane, Eye eye)
         {
             Rectangle b = pane.Bounds;
             double minC = double.MaxValue, minR = double.MaxValue, maxC = double.MinValue, maxR = double.MinValue;
@@ -1225,10 +1230,11 @@ namespace SelviZa.TALMETRA.Interop
                 maxC = Math.Max(maxC, column);
                 maxR = Math.Max(maxR, row);
             }
-            int width = eye.Bitmap.Width, height = eye.Bitmap.Height;
-            float left = (float)Math.Max(0, Math.Floor(minC) - 1), top = (float)Math.Max(0, Math.Floor(minR) - 1);
-            float right = (float)Math.Min(width, Math.Ceiling(maxC) + 1), bottom = (float)Math.Min(height, Math.Ceiling(maxR) + 1);
-            return right > left && bottom > top ? RectangleF.FromLTRB(left, top, right, bottom) : RectangleF.Empty;
+            if (double.IsNaN(minC) || double.IsNaN(minR) || double.IsNaN(maxC) || double.IsNaN(maxR))
+                return Rectangle.Empty;
+            int left = (int)Math.Max(0, Math.Floor(minC) - 1), top = (int)Math.Max(0, Math.Floor(minR) - 1);
+            int right = (int)Math.Min(eye.Bitmap.Width, Math.Ceiling(maxC) + 1), bottom = (int)Math.Min(eye.Bitmap.Height, Math.Ceiling(maxR) + 1);
+            return right > left && bottom > top ? Rectangle.FromLTRB(left, top, right, bottom) : Rectangle.Empty;
         }
 
         /// <summary>
@@ -1241,7 +1247,7 @@ namespace SelviZa.TALMETRA.Interop
             if (m_rasterStretchType != 0)
             {
                 if (eye.StretchMin == null || (m_localStretch && !m_stretchLocked))
-                    MeasureStretch(eye, m_localStretch ? VisibleSource(pane, eye) : new RectangleF(0, 0, eye.Bitmap.Width, eye.Bitmap.Height));
+                    MeasureStretch(eye, m_localStretch ? VisibleSource(pane, eye) : new Rectangle(0, 0, eye.Bitmap.Width, eye.Bitmap.Height));
                 for (int c = 0; c < 3; c++)
                 {
                     float range = eye.StretchMax[c] - eye.StretchMin[c];
@@ -1282,7 +1288,7 @@ namespace SelviZa.TALMETRA.Interop
         }
 
         /// <summary>The darkest and brightest value of each channel over a grid of samples of the area.</summary>
-        private static void MeasureStretch(Eye eye, RectangleF area)
+        private static void MeasureStretch(Eye eye, Rectangle area)
         {
             float[] min = { 1, 1, 1 }, max = { 0, 0, 0 };
             if (area.Width > 0 && area.Height > 0)
