@@ -1401,7 +1401,7 @@ namespace SelviZa.TALMETRA.Interop
                 }
                 if (withDot)
                     g.FillEllipse(brush, p.X - dot / 2, p.Y - dot / 2, dot, dot);
-                else if (!Enum.IsDefined(typeof(dvoCursorTypes), m_cursorShape))
+                else if (m_cursorShape > dvoCursorTypes.CT_OPENXCROSSWITHDOT)
                     g.DrawEllipse(pen, p.X - gap, p.Y - gap, 2 * gap, 2 * gap);
             }
         }
