@@ -717,6 +717,16 @@ namespace SelviZa.TALMETRA.Interop {
         tdoBulldozer = 3,
         
         tdoHedgeTrimmer = 4,
+        
+        tdoEditDeleteEndPoints = tdoUniformSlope,
+        
+        tdoEditDeleteVertex = tdoUShape,
+        
+        tdoEditDeletePath = tdoVShape,
+        
+        tdoEditInsertPath = tdoBulldozer,
+        
+        tdoEditDeleteInMorphicSectionInsertBreakLine = tdoHedgeTrimmer,
     }
     
     public enum tdoIntersectingSelectionType {
@@ -737,6 +747,22 @@ namespace SelviZa.TALMETRA.Interop {
         tdoMesh = 2,
         
         tdoBreaklines = 3,
+        
+        TDO_LAYERTYPE_POINTS = tdoPoints,
+        
+        TDO_LAYERTYPE_CONTOURS = tdoContours,
+        
+        TDO_LAYERTYPE_MESH = tdoMesh,
+        
+        TDO_LAYERTYPE_BREAKLINES = tdoBreaklines,
+        
+        tltPoints = tdoPoints,
+        
+        tltContours = tdoContours,
+        
+        tltTriangles = tdoMesh,
+        
+        tltBreaklines = tdoBreaklines,
     }
     
     public enum tdoTerrainBreaklineHardnessType {

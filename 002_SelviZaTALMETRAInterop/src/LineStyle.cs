@@ -13,6 +13,7 @@ namespace SelviZa.TALMETRA.Interop
         SHORT_DASHED_LINE,
         LONG_SHORT_DASHED_LINE,
         DASHED_DOTTED_LINE,
-        DASHED_DOT_DOTTED_LINE
+        DASHED_DOT_DOTTED_LINE,
+        Solid = SOLID_LINE
     }
 }

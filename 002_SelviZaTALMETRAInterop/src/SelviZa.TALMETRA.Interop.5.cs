@@ -209,6 +209,8 @@ namespace SelviZa.TALMETRA.Interop
         CACHE_AMOUNT_FIXED = 1,
 
         CACHE_AMOUNT_ALL = 2,
+
+        StandardDynamic = CACHE_AMOUNT_FIXED,
     }
 
     public enum CapStyle

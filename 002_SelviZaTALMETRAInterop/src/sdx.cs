@@ -154,6 +154,13 @@ namespace SelviZa.TALMETRA.Interop {
         MinimumSelectedZ,
         AverageSelectedZ,
         UserDefinedZ,
+        enumCONSTANTZ_BOUNDARY_POINTS_MAXIMUM = PolygonMaximumZ,
+        enumCONSTANTZ_BOUNDARY_POINTS_MINIMUM = PolygonMinimumZ,
+        enumCONSTANTZ_BOUNDARY_POINTS_AVERAGE = PolygonAverageZ,
+        enumCONSTANTZ_SELECTION_POINTS_MAXIMUM = MaximumSelectedZ,
+        enumCONSTANTZ_SELECTION_POINTS_MINIMUM = MinimumSelectedZ,
+        enumCONSTANTZ_SELECTION_POINTS_AVERAGE = AverageSelectedZ,
+        enumCONSTANTZ_GIVENVALUE = UserDefinedZ,
     }
     /// <summary>
     /// SOCET_DTM_UNKNOWN is 0, so an unset field reads as unknown rather than as a format.
@@ -180,6 +187,8 @@ namespace SelviZa.TALMETRA.Interop {
     public enum enumSurfaceFitSource {
         BoundaryPts = 0,
         SelectedPts,
+        enumSurfaceFit_Boundary_Points = BoundaryPts,
+        enumSurfaceFit_Selection_Points = SelectedPts,
     }
     /// <summary>
     /// The Guid attribute gives the enum type its COM identity. Changing it makes the type no

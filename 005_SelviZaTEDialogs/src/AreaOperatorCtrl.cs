@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VIEWPLEXLib;
 
 using SelviZa.TALMETRA.Interop;
 using TOPEAInfo = SelviZa.TerrainEditorSettings.Interop.TOPEAInfo;
@@ -12,7 +11,7 @@ namespace SelviZa.TEDialogs
 	/// <summary>
 	/// Summary description for AreaOperatorCtrl.
 	/// </summary>
-	public class AreaOperatorCtrl : System.Windows.Forms.UserControl, ITEAreaOperatorCtrl
+	public partial class AreaOperatorCtrl : System.Windows.Forms.UserControl, ITEAreaOperatorCtrl
 	{
 		protected System.Windows.Forms.Label label1;
 		protected System.Windows.Forms.ComboBox m_EditOpComboBox;

@@ -14,7 +14,7 @@ namespace SelviZa.TEDialogs
 	/// </summary>
 	[GuidAttribute("DA925B7F-7173-4fa9-A1A6-D8603CE41E0F")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class PyramidStatus : StatusBarPanel, IPyramidStatus
+	public partial class PyramidStatus : StatusBarPanel, IPyramidStatus
 	{
 		#region member variables
 		private Icon m_Icon;

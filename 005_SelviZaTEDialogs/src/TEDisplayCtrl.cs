@@ -2590,7 +2590,7 @@ namespace SelviZa.TEDialogs
 
 
 			System.Drawing.Color backc = System.Drawing.Color.AliceBlue;
-			System.Drawing.Color notback = System.Windows.Forms.SystemColors.Control;
+			System.Drawing.Color notback = System.Drawing.SystemColors.Control;
 
 			refBreaklineCheckBox.BackColor = (disp) ? backc : notback;
 			refContourCheckBox.BackColor = (disp) ? backc : notback;

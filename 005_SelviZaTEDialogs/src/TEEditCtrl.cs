@@ -11,6 +11,7 @@ namespace SelviZa.TEDialogs
     using SelviZa.ViewPlexLib;
     using SelviZa.TerrainEditorSettings.Interop;
     using SelviZa.Forms.Controls;
+    using HelpButton = SelviZa.Forms.Controls.HelpButton;
 
     /// <summary>
     /// TEEditCtrl allows the user to select points or polygons, interact
@@ -2046,11 +2047,11 @@ namespace SelviZa.TEDialogs
         {
             IEditSettings3 edSetting3 = TEEditSettings as IEditSettings3;
             int c = 0;
-            // The combo index is the position in Enum.GetValues order, and
-            // GeomorphicToolComboBox_SelectedIndexChanged stores that index straight back as
-            // GeomorphicEditType. The round trip only holds while the enum values run 0, 1, 2… in
-            // declaration order. For example, value 3 must sit at index 3.
-            foreach (tdoGeomorphicEditType type in Enum.GetValues(typeof(tdoGeomorphicEditType)))
+            // The combo index is the position among the distinct enum values (the enum spells
+            // each value several ways), and GeomorphicToolComboBox_SelectedIndexChanged stores
+            // that index straight back as GeomorphicEditType. The round trip only holds while the
+            // values run 0, 1, 2… For example, value 3 must sit at index 3.
+            foreach (tdoGeomorphicEditType type in System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<tdoGeomorphicEditType>(Enum.GetValues(typeof(tdoGeomorphicEditType)))))
             {
                 // Members without a resource caption still get an entry under their enum name, so
                 // indices stay aligned with the enum.

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using SelviZa.ViewPlexLib;
-using SelviZa.TerrainEditor.Utils;
 using SelviZa.Utils;
 
 namespace SelviZa.TEDialogs

@@ -28,8 +28,9 @@ namespace SelviZa.TEDialogs
 			// This call is required by the Windows.Form Designer.
 			InitializeComponent();
 
-			// One entry per enum value, in the order Enum.GetValues returns.
-			foreach (tdoFigureOfMeritType eFOM in Enum.GetValues(typeof(tdoFigureOfMeritType)))
+			// One entry per enum value, in the order Enum.GetValues returns; a value spelled
+			// several ways is listed once.
+			foreach (tdoFigureOfMeritType eFOM in System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<tdoFigureOfMeritType>(Enum.GetValues(typeof(tdoFigureOfMeritType)))))
 			{
 				m_FomComboBox.Items.Add(eFOM);
 			}

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace SelviZa.TEDialogs
 {
-	public class TerrainOperatorsCtrl : System.Windows.Forms.UserControl, ITETerrainOperatorsCtrl
+	public partial class TerrainOperatorsCtrl : System.Windows.Forms.UserControl, ITETerrainOperatorsCtrl
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.GroupBox m_EditOpGroupBox;
