@@ -42,19 +42,13 @@ namespace SelviZa.TEDialogs
 				// side, are skipped without querying the interface.
 				if (el.CurrentLayer is ITerrainLayer l && l.IsRef == isRef)
 				{
-					try
+					// A layer that does not implement the interface is passed over, and the
+					// search goes on to the next layer. (Marshal.GetComInterfaceForObject answers
+					// for any interface under Mono, so the managed test is used.)
+					if (type.IsInstanceOfType(l))
 					{
-						// An object that does not implement the interface throws
-						// InvalidCastException, which is caught below so the search goes on to the
-						// next layer.
-						IntPtr p = Marshal.GetComInterfaceForObject(l, type);
-
-						if (p != IntPtr.Zero)
-						{
-							return el.CurrentLayer;
-						}
+						return el.CurrentLayer;
 					}
-					catch (InvalidCastException) { }
 				}
 				// Next must run on every path that does not return; otherwise the loop would test
 				// the same layer forever.
