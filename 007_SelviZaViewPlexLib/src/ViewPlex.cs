@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using IPersistFile = System.Runtime.InteropServices.ComTypes.IPersistFile;
 using OBRALIA;
 using System.IO;
 
@@ -1759,6 +1760,16 @@ namespace SelviZa.ViewPlexLib {
         }
         private void InitializeScreen()
         {
+            // Where the form makes an MDI client of its own (Mono does) the designer's one would
+            // only cover it and the windows in it.
+            foreach (Control c in Controls)
+            {
+                if (c is MdiClient && c != mdiArea)
+                {
+                    Controls.Remove(mdiArea);
+                    break;
+                }
+            }
             Rectangle r = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
             // The window is 68% of the primary screen width and 75% of its height. For example,
             // 1920x1080 gives 1305x810.
@@ -2084,6 +2095,15 @@ namespace SelviZa.ViewPlexLib {
             c = m_DockingManager.Contents.Add(m_ImageAdjustmentPanel, ViewPlexResources.VPPanel_ImageAdjustment);
             c.CloseButton = m_bShowPanelCloseButtons;
             m_ImageAdjustmentPanel.Tag = c;
+            m_DockingManager.AddContentToZone(c, wc.ParentZone,1);
+
+            // --------- Image overview panel ---------
+            // Built after the project explorer, whose tree selection it follows.
+            m_OverviewPanel = new ImageOverviewPanel(this);
+
+            c = m_DockingManager.Contents.Add(m_OverviewPanel, "Image Overview");
+            c.CloseButton = m_bShowPanelCloseButtons;
+            m_OverviewPanel.Tag = c;
             m_DockingManager.AddContentToZone(c, wc.ParentZone,1);
 
             // All panels start visible. The personality can be changed afterward.
@@ -4543,8 +4563,8 @@ namespace SelviZa.ViewPlexLib {
 		protected void SetupSystemMenu()
 		{
 			// Does nothing before the preferences exist. This is needed because Resize can fire
-			// during InitializeComponent.
-			if (m_preferences == null)
+			// during InitializeComponent. The system menu is Windows' own: elsewhere there is none.
+			if (m_preferences == null || Environment.OSVersion.Platform != PlatformID.Win32NT)
 			{
 				return;
 			}
@@ -4939,6 +4959,8 @@ namespace SelviZa.ViewPlexLib {
 
  	
  	#region Viewport Iterator Class
+    // An older copy of the class in ViewPortEnumerator.cs, which is the one built.
+#if false
     //This is the class that enumerate the viewports in the UI
     public class ViewPortEnumerator : IEnumerator
     {
@@ -5012,5 +5034,6 @@ namespace SelviZa.ViewPlexLib {
             }
         }
     }
+#endif
     #endregion
 }
