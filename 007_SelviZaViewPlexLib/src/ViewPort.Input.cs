@@ -23,7 +23,8 @@ namespace SelviZa.ViewPlexLib
 
 		private MouseButtons m_buttons = MouseButtons.None;
 		private Point m_downPoint;
-		private Point m_lastMouse;
+		/// <summary>Where the mouse was last seen over the view; empty after it left.</summary>
+		private Point? m_lastMouse;
 
 		#region Point managers
 
@@ -227,6 +228,7 @@ namespace SelviZa.ViewPlexLib
 			m_display.OnMouseWheel += new _IPentaviewCtlEvents_OnMouseWheelEventHandler(Display_MouseWheel);
 			m_display.OnKeyDown += new _IPentaviewCtlEvents_OnKeyDownEventHandler(Display_KeyDown);
 			m_display.OnKeyUp += new _IPentaviewCtlEvents_OnKeyUpEventHandler(Display_KeyUp);
+			m_display.OnMouseLeave += delegate { m_lastMouse = null; };
 		}
 
 		private bool Collecting
@@ -237,7 +239,8 @@ namespace SelviZa.ViewPlexLib
 		private void ButtonDown(MouseButtons button, int x, int y)
 		{
 			m_buttons |= button;
-			m_downPoint = m_lastMouse = new Point(x, y);
+			m_downPoint = new Point(x, y);
+			m_lastMouse = m_downPoint;
 			if (Collecting)
 			{
 				double gx, gy, gz;
@@ -275,7 +278,7 @@ namespace SelviZa.ViewPlexLib
 		/// </summary>
 		private void Display_MouseMove(int x, int y)
 		{
-			Point last = m_lastMouse;
+			Point last = m_lastMouse ?? new Point(x, y);
 			m_lastMouse = new Point(x, y);
 			bool loaded = IsLeftImageLoaded || IsRightImageLoaded;
 			double gx, gy, gz;
@@ -285,7 +288,7 @@ namespace SelviZa.ViewPlexLib
 				if ((m_buttons & MouseButtons.Left) != 0 && loaded)
 				{
 					double dx, dy;
-					GroundMotion(last, m_lastMouse, gz, out dx, out dy);
+					GroundMotion(last, new Point(x, y), gz, out dx, out dy);
 					SetGroundPoint(gx - dx, gy - dy, gz);
 					m_display.CenterDisplayOnGroundPoint();
 				}
@@ -299,7 +302,7 @@ namespace SelviZa.ViewPlexLib
 				if (m_cursorMode == CollectionMode.FixedCursor)
 				{
 					double dx, dy;
-					GroundMotion(last, m_lastMouse, gz, out dx, out dy);
+					GroundMotion(last, new Point(x, y), gz, out dx, out dy);
 					nx = gx + dx;
 					ny = gy + dy;
 				}

@@ -5,7 +5,8 @@
 // matrices, the 3D cursor at the ground point, the zoom box, and the layers and feedback objects that
 // implement IStandInDrawable; it maps ground, image and screen through each image's IStandInImageGeometry.
 // It raises the control's events (_IPentaviewCtlEvents) as .NET events. No stereo hardware, no epipolar
-// resampling, no pyramids. Compiled into the 002 assembly.
+// resampling, no pyramids, no devices (OnAutoToggleOn and OnAutoToggleOff are never raised). Compiled into
+// the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
     using System;
@@ -518,10 +519,21 @@ namespace SelviZa.TALMETRA.Interop
             rightLayerList = new DvoLayerEnumStandIn(right);
         }
 
-        /// <summary>No polygon stands in for the ground extent here: see the main pane's corners through GetGroundPointFromScreen.</summary>
+        /// <summary>The ground corners of the main pane, from its upper left clockwise.</summary>
         public IPolygon GetCurrentGroundExtent()
         {
-            return null;
+            Pane pane = MainPane();
+            if (pane == null || MainEye(pane) == null)
+                return null;
+            Rectangle b = pane.Bounds;
+            List<WKSPoint> corners = new List<WKSPoint>();
+            foreach (Point corner in new Point[] { b.Location, new Point(b.Right, b.Top), new Point(b.Right, b.Bottom), new Point(b.Left, b.Bottom) })
+            {
+                WKSPoint p;
+                ScreenToGround(pane, corner.X, corner.Y, m_centerZ, out p.X, out p.Y);
+                corners.Add(p);
+            }
+            return new FootprintPolygon(corners.ToArray());
         }
 
         public void GetActiveWindow(out int hWnd)
@@ -1338,14 +1350,7 @@ namespace SelviZa.TALMETRA.Interop
                 if (drawable == null)
                     continue;
                 GraphicsState state = g.Save();
-                try
-                {
-                    drawable.Draw(g, toScreen);
-                }
-                catch (Exception)
-                {
-                    // One faulty drawable must not stop the display from painting the rest.
-                }
+                drawable.Draw(g, toScreen);
                 g.Restore(state);
             }
         }
