@@ -108,7 +108,6 @@ namespace SelviZa.ViewPlexLib
 		{
 			if (ai == null)
 				return false;
-			bool firstImage = !IsLeftImageLoaded && !IsRightImageLoaded;
 			IImagePair pair = ai as IImagePair;
 			IOrientedImage image = ai as IOrientedImage;
 			IDvoLayer layer = ai as IDvoLayer;
@@ -120,7 +119,7 @@ namespace SelviZa.ViewPlexLib
 					return false;
 				m_imagePair = pair;
 				m_pairAsset = ai;
-				PlaceAfterLoad(firstImage);
+				PlaceAfterLoad();
 				if (ImagePairLoaded != null)
 					ImagePairLoaded(this, pair);
 			}
@@ -129,7 +128,7 @@ namespace SelviZa.ViewPlexLib
 				bool left = target != ViewPortManagerDropTargets.Right;
 				if (!LoadImage(left, image, ai))
 					return false;
-				PlaceAfterLoad(firstImage);
+				PlaceAfterLoad();
 				if (ImageLoaded != null)
 					ImageLoaded(this, image);
 			}
@@ -220,9 +219,9 @@ namespace SelviZa.ViewPlexLib
 
 		/// <summary>
 		/// Where the view goes after images are loaded, by the image load preference: the cursor stays where it
-		/// is when the preference allows it, else it moves to the middle of the images. A first image is fitted.
+		/// is when the preference allows it, else it moves to the middle of the images; the zoom stays.
 		/// </summary>
-		private void PlaceAfterLoad(bool firstImage)
+		private void PlaceAfterLoad()
 		{
 			VPPreferences prefs = Preferences;
 			ImageLoadPref pref = prefs == null ? ImageLoadPref.LoadDefaultAlways : prefs.imageLoad;
@@ -247,8 +246,6 @@ namespace SelviZa.ViewPlexLib
 					// The caller places the view itself.
 					return;
 			}
-			if (firstImage)
-				FitImages();
 			if (keep)
 				RecenterImage();
 			else
