@@ -207,11 +207,17 @@ namespace SelviZa.TALMETRA.Interop
         /// <summary>The middle of the loaded images (of their overlap when both are loaded), at height z.</summary>
         public bool GetDefaultGroundPoint(double z, out double x, out double y)
         {
+            return MiddleOf(true, true, z, out x, out y);
+        }
+
+        /// <summary>The mean of the middles of the chosen loaded images.</summary>
+        private bool MiddleOf(bool left, bool right, double z, out double x, out double y)
+        {
             x = y = 0;
             int n = 0;
-            foreach (Eye eye in new Eye[] { m_left, m_right })
+            foreach (Eye eye in new Eye[] { left ? m_left : null, right ? m_right : null })
             {
-                if (!eye.Loaded)
+                if (eye == null || !eye.Loaded)
                     continue;
                 double ex, ey;
                 eye.Geometry.ImageToGround(eye.Geometry.Width / 2.0, eye.Geometry.Height / 2.0, z, out ex, out ey);
@@ -469,7 +475,7 @@ namespace SelviZa.TALMETRA.Interop
                 + ScreenPixelSizeY + " " + ScreenPixelSizeUnits;
         }
 
-        /// <summary>Scales and moves the view so that the loaded images fill the main pane.</summary>
+        /// <summary>Scales and moves the view so that the images of the main pane fill it.</summary>
         public void FitDataToDisplay()
         {
             Pane pane = MainPane();
@@ -487,7 +493,7 @@ namespace SelviZa.TALMETRA.Interop
                 height = extent.Height / gsd;
             }
             double scale = Math.Min(pane.Bounds.Width / width, pane.Bounds.Height / height);
-            GetDefaultGroundPoint(z, out m_centerX, out m_centerY);
+            MiddleOf(pane.Left, pane.Right, z, out m_centerX, out m_centerY);
             m_centerZ = z;
             if (scale > 0)
                 ViewScale = scale;
