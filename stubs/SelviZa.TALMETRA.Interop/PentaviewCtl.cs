@@ -5,7 +5,8 @@
 // matrices, the 3D cursor at the ground point, the zoom box, and the layers and feedback objects that
 // implement IStandInDrawable; it maps ground, image and screen through each image's IStandInImageGeometry.
 // It raises the control's events (_IPentaviewCtlEvents) as .NET events. No stereo hardware, no epipolar
-// resampling, no pyramids. Compiled into the 002 assembly.
+// resampling, no pyramids, no devices (OnAutoToggleOn and OnAutoToggleOff are never raised). Compiled into
+// the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
     using System;
@@ -206,11 +207,17 @@ namespace SelviZa.TALMETRA.Interop
         /// <summary>The middle of the loaded images (of their overlap when both are loaded), at height z.</summary>
         public bool GetDefaultGroundPoint(double z, out double x, out double y)
         {
+            return MiddleOf(true, true, z, out x, out y);
+        }
+
+        /// <summary>The mean of the middles of the chosen loaded images.</summary>
+        private bool MiddleOf(bool left, bool right, double z, out double x, out double y)
+        {
             x = y = 0;
             int n = 0;
-            foreach (Eye eye in new Eye[] { m_left, m_right })
+            foreach (Eye eye in new Eye[] { left ? m_left : null, right ? m_right : null })
             {
-                if (!eye.Loaded)
+                if (eye == null || !eye.Loaded)
                     continue;
                 double ex, ey;
                 eye.Geometry.ImageToGround(eye.Geometry.Width / 2.0, eye.Geometry.Height / 2.0, z, out ex, out ey);
@@ -468,7 +475,7 @@ namespace SelviZa.TALMETRA.Interop
                 + ScreenPixelSizeY + " " + ScreenPixelSizeUnits;
         }
 
-        /// <summary>Scales and moves the view so that the loaded images fill the main pane.</summary>
+        /// <summary>Scales and moves the view so that the images of the main pane fill it.</summary>
         public void FitDataToDisplay()
         {
             Pane pane = MainPane();
@@ -486,7 +493,7 @@ namespace SelviZa.TALMETRA.Interop
                 height = extent.Height / gsd;
             }
             double scale = Math.Min(pane.Bounds.Width / width, pane.Bounds.Height / height);
-            GetDefaultGroundPoint(z, out m_centerX, out m_centerY);
+            MiddleOf(pane.Left, pane.Right, z, out m_centerX, out m_centerY);
             m_centerZ = z;
             if (scale > 0)
                 ViewScale = scale;
@@ -518,10 +525,21 @@ namespace SelviZa.TALMETRA.Interop
             rightLayerList = new DvoLayerEnumStandIn(right);
         }
 
-        /// <summary>No polygon stands in for the ground extent here: see the main pane's corners through GetGroundPointFromScreen.</summary>
+        /// <summary>The ground corners of the main pane, from its upper left clockwise.</summary>
         public IPolygon GetCurrentGroundExtent()
         {
-            return null;
+            Pane pane = MainPane();
+            if (pane == null || MainEye(pane) == null)
+                return null;
+            Rectangle b = pane.Bounds;
+            List<WKSPoint> corners = new List<WKSPoint>();
+            foreach (Point corner in new Point[] { b.Location, new Point(b.Right, b.Top), new Point(b.Right, b.Bottom), new Point(b.Left, b.Bottom) })
+            {
+                WKSPoint p;
+                ScreenToGround(pane, corner.X, corner.Y, m_centerZ, out p.X, out p.Y);
+                corners.Add(p);
+            }
+            return new FootprintPolygon(corners.ToArray());
         }
 
         public void GetActiveWindow(out int hWnd)
@@ -1338,14 +1356,7 @@ namespace SelviZa.TALMETRA.Interop
                 if (drawable == null)
                     continue;
                 GraphicsState state = g.Save();
-                try
-                {
-                    drawable.Draw(g, toScreen);
-                }
-                catch (Exception)
-                {
-                    // One faulty drawable must not stop the display from painting the rest.
-                }
+                drawable.Draw(g, toScreen);
                 g.Restore(state);
             }
         }
