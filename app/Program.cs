@@ -1,10 +1,12 @@
 // The start program: it does the host's part, as the native host did, and no more. It creates the
-// ViewPlex window with its initializer, opens the project named on the command line or a first
-// viewport manager, feeds the window the messages it expects from its host, and runs it.
+// ViewPlex window with its initializer, adds the ground control point panel, opens the project named
+// on the command line or a first viewport manager, feeds the window the messages it expects from its
+// host, and runs it.
 using System;
 using System.IO;
 using System.Windows.Forms;
 using SelviZa.TALMETRA.Interop;
+using SelviZa.ViewPlexExtensions.GroundControlPointPanel;
 using SelviZa.ViewPlexLib;
 
 namespace ViewPlexApp
@@ -24,6 +26,7 @@ namespace ViewPlexApp
             ViewPlexInitializer initializer = new ViewPlexInitializer();
             initializer.AppName = "ViewPlex";
             viewPlex.AppInitialize(initializer);
+            AddGcpPanel(viewPlex);
             Application.AddMessageFilter(new HostMessageFilter(viewPlex));
             if (args.Length > 0)
             {
@@ -35,6 +38,35 @@ namespace ViewPlexApp
                 viewPlex.CreateViewPortManager(1, 1);
             }
             return viewPlex;
+        }
+
+        /// <summary>
+        /// Creates the ground control point panel with its settings and its two toggle commands, and
+        /// docks it. The panel gets ViewPlex first (its renderer then gives every viewport created
+        /// later its layers) and its settings before a project loads; the settings show every point,
+        /// in white on a black label background, as the settings dialog starts.
+        /// </summary>
+        private static void AddGcpPanel(ViewPlex viewPlex)
+        {
+            GcpSettings settings = new GcpSettings();
+            settings.DisplayControlPoints = settings.DisplayCheckPoints = settings.DisplayTiePoints = true;
+            settings.DisplayTypeFull = settings.DisplayTypeHorizontal = settings.DisplayTypeVertical = settings.DisplayTypeNone = true;
+            settings.DisplayActivePoints = settings.DisplayInactivePoints = true;
+            GcpRenderingSettings renderingSettings = new GcpRenderingSettings();
+            renderingSettings.SymbolColor = renderingSettings.LabelTextColor = GcpRenderingSettings.MakeColor(255, 255, 255);
+            GcpPanel panel = new GcpPanel();
+            panel.VPlex = viewPlex;
+            panel.Settings = settings;
+            panel.RenderingSettings = renderingSettings;
+            TogglePointSymbolLayerCmd symbols = new TogglePointSymbolLayerCmd();
+            symbols.VPlex = viewPlex;
+            symbols.RenderingSettings = renderingSettings;
+            panel.TogglePointSymbols = symbols;
+            TogglePointLabelLayerCmd labels = new TogglePointLabelLayerCmd();
+            labels.VPlex = viewPlex;
+            labels.RenderingSettings = renderingSettings;
+            panel.TogglePointLabels = labels;
+            viewPlex.AddDynamicPanel(panel, DockingSide.DockBottom, 0);
         }
 
         /// <summary>

@@ -231,5 +231,7 @@ namespace SelviZa.TALMETRA.Interop
 
         HORZ_JUSTIFICATION_RIGHT = 2,
 
+        // The ground control point renderer's spelling, with the same value.
+        HORZ_JUST_CENTER = HORZ_JUSTIFICATION_CENTER,
     }
 }

@@ -7,6 +7,8 @@ namespace SelviZa.TALMETRA.Interop
     {
         VERT_JUSTIFICATION_TOP,
         VERT_JUSTIFICATION_CENTER,
-        VERT_JUSTIFICATION_BOTTOM
+        VERT_JUSTIFICATION_BOTTOM,
+        // The ground control point renderer's spelling, with the same value.
+        VERT_JUST_TOP = VERT_JUSTIFICATION_TOP
     }
 }

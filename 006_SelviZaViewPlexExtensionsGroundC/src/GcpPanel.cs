@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelviZa.ViewPlexLib;
+using SettingsDlg = SelviZa.ViewPlexLib.SettingsDlg;
 using SelviZa.TALMETRA.Interop;
 using OBRALIA.Win32;
 

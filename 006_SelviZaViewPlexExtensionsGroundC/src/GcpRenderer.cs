@@ -3,7 +3,7 @@ using System;
 namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 {
   using ViewPlexLib = SelviZa.ViewPlexLib;
-  using PRISATRORegistry = SelviZa.PRISATRORegistry;
+  using PRISATRORegistry = SelviZa.LansaVel;
   using TALMETRA = SelviZa.TALMETRA.Interop;
 
   public class GcpRenderer

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using VIEWPLEXLib;
+using SelviZa.ViewPlexLib;
 
 namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel                  
 {
@@ -15,7 +15,8 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
       All,                 // Test against all stereo models in all viewports
       ActiveViewPort,      // Test only for the current valid stereo model (in 3-dimensional viewport only)
       AnyOpenViewPort,     // Test against any valid stereo model
-      None                 // Test no valid stereo model
+      None,                // Test no valid stereo model
+      AllPoints = All      // the panel's spelling of All
    }
 
    /// <summary>
@@ -27,7 +28,8 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
       /// LeftOrRight is the first member and so the default for StereoFilter.
       /// </summary>
       LeftOrRight,
-      LeftAndRight
+      LeftAndRight,
+      AnyImage = LeftOrRight  // the panel's spelling of LeftOrRight
    }
 
    /// <summary>

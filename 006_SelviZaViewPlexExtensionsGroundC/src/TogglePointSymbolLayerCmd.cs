@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System;
 
-// Interop library for the ViewPlex API type library
-using VIEWPLEXLib;
-
 // VPEX library
 using SelviZa.TALMETRA.Interop;
 using SelviZa.ViewPlexLib;

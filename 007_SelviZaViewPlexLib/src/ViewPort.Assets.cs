@@ -219,7 +219,9 @@ namespace SelviZa.ViewPlexLib
 
 		/// <summary>
 		/// Where the view goes after images are loaded, by the image load preference: the cursor stays where it
-		/// is when the preference allows it, else it moves to the middle of the images; the zoom stays.
+		/// is when the preference allows it, else it moves to the middle of the images; the zoom stays. A
+		/// caller that has placed the cursor itself (the ground control point panel) loads with
+		/// NoImportDocumentTracking, and the cursor stays.
 		/// </summary>
 		private void PlaceAfterLoad()
 		{
@@ -234,6 +236,7 @@ namespace SelviZa.ViewPlexLib
 					keep = false;
 					break;
 				case ImageLoadPref.LoadCurrentAlways:
+				case ImageLoadPref.NoImportDocumentTracking:
 					keep = true;
 					break;
 				case ImageLoadPref.LoadCurrentIfInOverlap:
@@ -243,7 +246,6 @@ namespace SelviZa.ViewPlexLib
 					keep = InImage(true, x, y, z) || InImage(false, x, y, z);
 					break;
 				default:
-					// The caller places the view itself.
 					return;
 			}
 			if (keep)

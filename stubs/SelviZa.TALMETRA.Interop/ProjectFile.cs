@@ -153,6 +153,8 @@ namespace SelviZa.TALMETRA.Interop
                 return m_pairs.ToArray();
             if (category == AssetCategories.TerrainModels)
                 return m_dtms.ToArray();
+            if (category == ObjectPointsCategory)
+                return new object[] { PointAsset };
             return new object[0];
         }
 
