@@ -531,6 +531,10 @@ namespace SelviZa.TALMETRA.Interop {
         /// </summary>
         tdoFigureOfMerit_Socet_ManualMeasured = 22,
         
+        tdoFOMMeasured = tdoFigureOfMerit_Socet_ManualMeasured,
+        
+        tdoFigureOfMeritTypePhotogrammetric = tdoFigureOfMerit_Socet_ManualMeasured,
+        
         tdoFigureOfMerit_Socet_23 = 23,
         
         tdoFigureOfMerit_Socet_24 = 24,
@@ -727,6 +731,16 @@ namespace SelviZa.TALMETRA.Interop {
         tdoEditInsertPath = tdoBulldozer,
         
         tdoEditDeleteInMorphicSectionInsertBreakLine = tdoHedgeTrimmer,
+        
+        tdoGET_UNI_SLOPE = tdoUniformSlope,
+        
+        tdoGET_U_SHAPE = tdoUShape,
+        
+        tdoGET_V_SHAPE = tdoVShape,
+        
+        tdoGET_BULLDOZER = tdoBulldozer,
+        
+        tdoGET_HEDGE_TRIMMER = tdoHedgeTrimmer,
     }
     
     public enum tdoIntersectingSelectionType {
@@ -736,6 +750,8 @@ namespace SelviZa.TALMETRA.Interop {
         tdoExcludeIntersectingElements = 1,
         
         tdoClipIntersectingElements = 2,
+        
+        tdostNone = 3,
     }
     
     public enum tdoLayerType {
@@ -763,6 +779,14 @@ namespace SelviZa.TALMETRA.Interop {
         tltTriangles = tdoMesh,
         
         tltBreaklines = tdoBreaklines,
+        
+        tdoLayerXYZ = tdoPoints,
+        
+        tdoLayerContours = tdoContours,
+        
+        tdoLayerNetwork = tdoMesh,
+        
+        tdoLayerBreaklines = tdoBreaklines,
     }
     
     public enum tdoTerrainBreaklineHardnessType {
@@ -772,6 +796,10 @@ namespace SelviZa.TALMETRA.Interop {
         tdoTerrainBreaklineHardnessMedium = 1,
         
         tdoTerrainBreaklineHardnessHard = 2,
+        
+        tdoTerrainBreaklineHardnessTypeSoft = tdoTerrainBreaklineHardnessSoft,
+        
+        tdoTerrainBreaklineHardnessTypeHard = tdoTerrainBreaklineHardnessHard,
     }
     
     public enum tdoTerrainElementType {
@@ -785,6 +813,12 @@ namespace SelviZa.TALMETRA.Interop {
         /// be tested with bitwise flags.
         /// </summary>
         tdoTerrainElementAny = 2,
+        
+        tdoteTinSurface = tdoTerrainElementPoint,
+        
+        tdoteBreaklineSurface = tdoTerrainElementBreakline,
+        
+        tdoteTinOrBreakline = tdoTerrainElementAny,
     }
     
     public enum tdoTerrainModelType {
@@ -812,6 +846,8 @@ namespace SelviZa.TALMETRA.Interop {
         tdoTerrainSelectionSubtract = 2,
         
         tdoTerrainSelectionFlip = 3,
+        
+        tdostNew = tdoTerrainSelectionNew,
     }
     
     /// <summary>

@@ -6,6 +6,7 @@ namespace SelviZa.TALMETRA.Interop
     public enum LGGMToolCoordinateType
     {
         LGGM_CT_ABSOLUTE,
-        LGGM_CT_RELATIVE
+        LGGM_CT_RELATIVE,
+        LGGMToolCoord_Terrain = LGGM_CT_ABSOLUTE
     }
 }

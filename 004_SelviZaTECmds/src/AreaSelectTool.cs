@@ -11,7 +11,7 @@ namespace SelviZa.TECmds
 	[Guid("0998AC33-6D23-4063-8B25-F6A79B2E01EF")]
 	[ComSourceInterfaces(typeof(IAreaSelectToolEvents))]
 	[ClassInterface(ClassInterfaceType.None)]
-	public  class AreaSelectTool : TEToolBase, ILGGMCommand, ILGGMTool, IAreaSelectTool, ITECmdUIUpdates
+	public partial class AreaSelectTool : TEToolBase, ILGGMCommand, ILGGMTool, IAreaSelectTool, ITECmdUIUpdates
 	{
 		public AreaSelectTool():base()
 		{

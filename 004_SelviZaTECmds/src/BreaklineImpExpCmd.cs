@@ -10,7 +10,8 @@ namespace SelviZa.TECmds
 	[System.Runtime.InteropServices.Guid("2D2FFF79-6358-491f-8D78-EE04D47A7C05")]
 		public class BreaklineImpExpCmd : TECmdBase,
 											SelviZa.TALMETRA.Interop.ILGGMCommand,
-											TEDialogs.IBreaklineImpExpCmd
+											TEDialogs.IBreaklineImpExpCmd,
+											TEDialogs.IImportExportCmd
 	{
 		protected string						m_Path;
 		protected bool							m_OnlySelected;

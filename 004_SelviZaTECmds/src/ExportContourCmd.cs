@@ -7,7 +7,7 @@ namespace SelviZa.TECmds
     /// <summary>
     /// Summary description for ExportContourCmd.
     /// </summary>
-    public class ExportContourCmd : TECmdBase, SelviZa.TALMETRA.Interop.ILGGMCommand, IExportContourCmd
+    public partial class ExportContourCmd : TECmdBase, SelviZa.TALMETRA.Interop.ILGGMCommand, IExportContourCmd
     {
         private TEDialogs.ITEEditCtrl m_TEEditCtrl = null;
         private TerrainEditorSettings.Interop.IRenderingSettings m_RenderingSettings = null;

@@ -10,7 +10,7 @@ using SelviZa.Utils;
 namespace SelviZa.TECmds
 {
 	[Guid("FE699E88-A1D9-440d-8F54-A48BE6E87F76")]
-	public class PointTool : TEToolBase, ILGGMCommand, ILGGMTool, IPointTool, IPointTool2, ITECmdUIUpdates
+	public partial class PointTool : TEToolBase, ILGGMCommand, ILGGMTool, IPointTool, IPointTool2, ITECmdUIUpdates
 	{
 		private ISelectionSettings selectionSettings = null;
 		private IEditSettings editSettings = null;

@@ -15,7 +15,7 @@ namespace SelviZa.TECmds
     //Class that implements the Directional Post Editing tool command. Editor toolbar shares
     //this command.
     [Guid("AEFB54E2-CCE5-49e4-8E5B-3C141A0A9F74")]
-    public class PostEditorCmd : TECmdBase, ILGGMCommand, IPostEditorCmd, ITECmdUIUpdates
+    public partial class PostEditorCmd : TECmdBase, ILGGMCommand, IPostEditorCmd, ITECmdUIUpdates
     {
         #region members
         //Internally what mode of operation is being used

@@ -255,7 +255,7 @@ namespace SelviZa.TECmds
 				double MaxX = 0.0;
 				double MaxY = 0.0;	
 
-				IViewPort viewport = VPlex.GetActiveViewPort();
+				SelviZa.ViewPlexLib.IViewPort viewport = VPlex.GetActiveViewPort();
 				viewport.GetVisibleExtent(ref MinX,ref	MinY,ref	MaxX,	ref MaxY);
 
 				Mbr2D extend = new Mbr2DClass();

@@ -8,7 +8,6 @@ using SelviZa.ViewPlexLib;
 using SelviZa.TerrainEditorSettings.Interop;
 
 using SelviZa.TEDialogs;
-using TEData;
 
 
 

@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.InteropServices;
 using SelviZa.ViewPlexLib;
-using TALMETRA = SelviZa.TALMETRA.Interop;
 using TES = SelviZa.TerrainEditorSettings.Interop;
 
 namespace SelviZa.TECmds
 {
+	using TALMETRA = SelviZa.TALMETRA.Interop;
 	/// <summary>
 	/// Toggles the breaklines layer of the working or reference surface in every view port and
 	/// creates it from the current rendering settings if it is missing.

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
 using SelviZa.ViewPlexLib;
-using TALMETRA = SelviZa.TALMETRA.Interop;
 using TES = SelviZa.TerrainEditorSettings.Interop;
 
 
 namespace SelviZa.TECmds
 {
+	using TALMETRA = SelviZa.TALMETRA.Interop;
 	/// <summary>
 	/// This command allows the user to toggle a ViewPlex conourSource layer on or off.
 	/// If the ViewPlex contours layer does not exist, it is created using the current settings.

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using SelviZa.ViewPlexLib;
-using TALMETRA = SelviZa.TALMETRA.Interop;
 
 namespace SelviZa.TECmds
 {
+	using TALMETRA = SelviZa.TALMETRA.Interop;
 	/// <summary>
 	/// This command allows the user to toggle the display of the images on or off.
 	/// </summary>

@@ -2,12 +2,12 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SelviZa.ViewPlexLib;
-using TALMETRA = SelviZa.TALMETRA.Interop;
 using TES = SelviZa.TerrainEditorSettings.Interop;
 
 
 namespace SelviZa.TECmds
 {
+	using TALMETRA = SelviZa.TALMETRA.Interop;
 	/// <summary>
 	/// This command allows the user to toggle a ViewPlex pointsSource layer on or off.
 	/// If the ViewPlex pointsSource layer does not exist, it is created using the 
