@@ -1633,7 +1633,7 @@ namespace SelviZa.TEDialogs
 								if (-1 == lastIndex && current.Exists == true)
 									lastIndex = FileNameComboBox.Items.Count - 1;
 
-								if (null == preferred) // ++dtmcounter as long as preferred is not set...
+								if (null == preferred && !readonly_dtm) // ++dtmcounter as long as preferred is not set...
 									++dtmcounter;
 
 								//Is this the one we want to preload??
@@ -1652,7 +1652,7 @@ namespace SelviZa.TEDialogs
 						LoadTerrainAsset(preferred); // (preferred, false)
 						FindAndLoadBestImgPair(proj);
 						// dtmcounter ends as the zero-based position of the preferred DTM among
-						// the supported DTMs, counted in enumeration order.
+						// the editable DTMs, the ones the combo box lists.
 						FileNameComboBox.SelectedIndex = dtmcounter;
 					}
 					else

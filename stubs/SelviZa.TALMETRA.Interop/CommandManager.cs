@@ -29,8 +29,10 @@ namespace SelviZa.TALMETRA.Interop
     {
         /// <summary>
         /// Runs the command registered under token and name: a plain command gets OnClick(token), a
-        /// tool becomes the current tool (the old one gets EventsEnd, the new one EventsStart(token);
-        /// choosing the current tool again restarts it). Unknown or empty names are ignored.
+        /// tool becomes the current tool (the old one gets EventsEnd while it is still the current
+        /// tool, then the new one EventsStart(token)); choosing the current tool again does nothing,
+        /// so that a tool whose EventsStart or EventsEnd runs its own command again (through its
+        /// button) is not restarted. Unknown or empty names are ignored.
         /// </summary>
         void DoCommand(string token, string name);
         void LoadCommandInstance(string token, ILGGMCommand command);
@@ -104,15 +106,16 @@ namespace SelviZa.TALMETRA.Interop
             ILGGMCommand command;
             if (string.IsNullOrEmpty(name) || !m_commands.TryGetValue(Key(token, name), out command))
                 return;
+            ILGGMTool tool = command as ILGGMTool;
+            if (tool != null && tool == m_currentTool)
+                return;
             if (m_beforeExecute != null)
                 m_beforeExecute(this, command);
-            ILGGMTool tool = command as ILGGMTool;
             if (tool != null)
             {
                 if (m_beforeToolChange != null)
                     m_beforeToolChange(this, tool);
                 ILGGMTool old = m_currentTool;
-                m_currentTool = null;
                 if (old != null)
                     old.EventsEnd();
                 m_currentTool = tool;

@@ -65,8 +65,8 @@ namespace SelviZa.TALMETRA.Interop
         }
     }
 
-    /// <summary>The preferences of this process, loaded from the per-user file when first used.</summary>
-    public class PreferenceStore : IAdministerPreferences, IStructuredPersistenceBuffer
+    /// <summary>The preferences of this process, loaded from the installation's defaults and the per-user file when first used.</summary>
+    public partial class PreferenceStore : IAdministerPreferences, IStructuredPersistenceBuffer
     {
         private static PreferenceStore s_instance;
         private readonly Dictionary<string, Dictionary<string, string>> m_values =
@@ -98,6 +98,7 @@ namespace SelviZa.TALMETRA.Interop
 
         private void Load()
         {
+            LoadDefaults();
             if (!File.Exists(FilePath))
                 return;
             var doc = new XmlDocument();
