@@ -7,7 +7,8 @@ namespace SelviZa.ViewPlexLib
 	/// <summary>
 	/// A layer's node under its viewport's node. Its Tag is the asset the layer draws, by which
 	/// the panel finds the node again when the layer is removed. Image 24 marks a shown layer and
-	/// 25 a hidden one.
+	/// 25 a hidden one. An image pair draws in two layers, the left and the right image's, so it
+	/// has a node for each, named after the asset and the layer.
 	/// </summary>
 	public class LayerTreeNode : TreeNode
 	{
@@ -21,7 +22,11 @@ namespace SelviZa.ViewPlexLib
 			m_Layer = layer;
 			m_Asset = ai;
 			Tag = ai;
-			Text = ai.DisplayString;
+			Text = String.IsNullOrEmpty(ai.GUIString) ? ai.DisplayString : ai.GUIString;
+			if (layer != null && !String.IsNullOrEmpty(layer.Name) && layer.Name != Text)
+			{
+				Text += " (" + layer.Name + ")";
+			}
 			parent.Nodes.Add(this);
 			parent.Expand();
 			ShowVisibility(LayerVisible);

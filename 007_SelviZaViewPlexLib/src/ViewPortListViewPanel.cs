@@ -422,7 +422,7 @@ namespace SelviZa.ViewPlexLib
 			this.ManagerTreeView.Name = "ManagerTreeView";
 			this.ManagerTreeView.DoubleClick += new System.EventHandler(this.ManagerTreeView_DoubleClick);
 			this.ManagerTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.ManagerTreeView_AfterSelect);
-			this.ManagerTreeView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeViewMouseDown);
+			this.ManagerTreeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeViewMouseDown);
 			this.ManagerTreeView.Click += new System.EventHandler(this.MenuItemLayout_Popup);
 			// 
 			// LayerNodeContextMenu
@@ -861,6 +861,9 @@ namespace SelviZa.ViewPlexLib
         ///<param name="e">Legacy parameter for event delegate</param>
         private void treeViewMouseDown(object sender, MouseEventArgs e)
         {
+            // It runs when the button is released: a menu shown on the press would take the
+            // release, which Mono's tree then never sees, and the tree would go on tracking the
+            // clicked node after the menu's command removed it.
             // Right-click first selects the node under the cursor, because every context-menu
             // handler works on SelectedNode. The layout menu appears only when the preferences
             // allow user layout.
