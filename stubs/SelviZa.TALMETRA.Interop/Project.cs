@@ -102,10 +102,31 @@ namespace SelviZa.TALMETRA.Interop
 
     public class ProjectToolsClass : IProjectTools
     {
+        private static readonly Dictionary<Guid, IntPtr> s_icons = new Dictionary<Guid, IntPtr>();
+
+        /// <summary>
+        /// A known category's icon is a plain grey square, as the host's art is not here; made once
+        /// per category and kept, as the host keeps its icons.
+        /// </summary>
         public IntPtr GetAssetClassIcon(Guid category, out string name)
         {
             name = AssetCategories.Name(category);
-            return IntPtr.Zero;
+            if (name.Length == 0)
+                return IntPtr.Zero;
+            lock (s_icons)
+            {
+                IntPtr icon;
+                if (!s_icons.TryGetValue(category, out icon))
+                {
+                    using (var square = new System.Drawing.Bitmap(16, 16))
+                    {
+                        using (var g = System.Drawing.Graphics.FromImage(square))
+                            g.Clear(System.Drawing.Color.DimGray);
+                        s_icons[category] = icon = square.GetHicon();
+                    }
+                }
+                return icon;
+            }
         }
 
         public void BindToString(string path, ref Guid riid, out object result)
