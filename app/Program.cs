@@ -25,6 +25,9 @@ namespace ViewPlexApp
             initializer.AppName = "ViewPlex";
             viewPlex.AppInitialize(initializer);
             Application.AddMessageFilter(new HostMessageFilter(viewPlex));
+            // The project explorer lists the images beside the pairs: they can be added to a
+            // viewport on their own, and the warm restart finds the saved images there.
+            viewPlex.ShowInProjectExplorer(ProjectExplorerCategories.IMAGE_PAIRS | ProjectExplorerCategories.ORIENTED_IMAGES);
             if (args.Length > 0)
             {
                 IProjectFactory factory = new ProjectFactoryClass();

@@ -44,7 +44,7 @@ namespace SelviZa.ViewPlexLib
 		public ColorPanel(ColorButton button)
 		{
 			m_ColorButton = button;
-			FormBorderStyle = FormBorderStyle.FixedToolWindow;
+			FormBorderStyle = FormBorderStyle.FixedSingle;
 			ControlBox = false;
 			Text = String.Empty;
 			ShowInTaskbar = false;
