@@ -1,8 +1,8 @@
 // Stand-in for the host's type library (SelviZa.TALMETRA.Interop): the preference database behind
 // ERasterStatusClass. A working replacement: one store per process, read from a per-user file, that
 // every administrator shares; Save writes it back, so a value set and saved is read again after a
-// restart. Reading a key that holds no value throws, as the callers expect. Compiled into the 002
-// assembly.
+// restart. Reading a key that holds no value throws, as the callers expect; the display's own keys
+// start with the values the host installs. Compiled into the 002 assembly.
 //
 // The file is <ApplicationData>/TALMETRA/preferences.xml (on Linux ~/.config/TALMETRA/preferences.xml):
 //   <preferences>
@@ -96,8 +96,18 @@ namespace SelviZa.TALMETRA.Interop
             }
         }
 
+        /// <summary>
+        /// The display's own preferences (category "dvo"), which the host installs with these values:
+        /// bilinear resampling, the red/blue anaglyph rather than the British red/green one, and the
+        /// anaglyph always, as the display stand-in has no stereo hardware.
+        /// </summary>
+        private static readonly string[] s_displayDefaults =
+            { "forcenearestneighborresampling", "false", "forceanaglyphstereo", "true", "usebritishanaglyph", "false" };
+
         private void Load()
         {
+            for (int i = 0; i < s_displayDefaults.Length; i += 2)
+                Set("dvo", s_displayDefaults[i], s_displayDefaults[i + 1]);
             if (!File.Exists(FilePath))
                 return;
             var doc = new XmlDocument();
