@@ -2678,11 +2678,10 @@ namespace SelviZa.ViewPlexLib {
                             dsurf = (dx + dy) / 2.0;  // "average" across the 2 axes
                             dbase = 1.0 / dsurf;
                             
-                            // The geographic case ends as conversion = (radsPerUnit / dbase) /
-                            // ConversionFactor, which is radsPerUnit * dsurf / ConversionFactor.
-                            // For a = 6378137 and b ≈ 6356752.3, radsPerUnit ≈ 1.5705e-7 rad, and
-                            // dsurf comes out close to 1 metre.
-                            m_MeterToGroundUnitConversion = (radsPerUnit / dbase) / au.ConversionFactor;
+                            // radsPerUnit radians span dsurf metres, so one metre is radsPerUnit *
+                            // dbase radians, divided by the radians per ground unit. At latitude 48
+                            // dsurf is about 0.84 m and 1000 m are about 0.01075 degrees.
+                            m_MeterToGroundUnitConversion = (radsPerUnit * dbase) / au.ConversionFactor;
 
                     }
                 }
