@@ -3,6 +3,8 @@
 // viewport manager, feeds the window the messages it expects from its host, and runs it.
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SelviZa.TALMETRA.Interop;
 using SelviZa.ViewPlexLib;
@@ -24,6 +26,7 @@ namespace ViewPlexApp
             ViewPlexInitializer initializer = new ViewPlexInitializer();
             initializer.AppName = "ViewPlex";
             viewPlex.AppInitialize(initializer);
+            KeepMenuOverMaximizedWindows(viewPlex);
             Application.AddMessageFilter(new HostMessageFilter(viewPlex));
             if (args.Length > 0)
             {
@@ -35,6 +38,30 @@ namespace ViewPlexApp
                 viewPlex.CreateViewPortManager(1, 1);
             }
             return viewPlex;
+        }
+
+        /// <summary>
+        /// Under Mono a maximized MDI child makes the main window show a copy of its menu, taken
+        /// once: the program's handlers don't know the copied items, and the checks and the window
+        /// list it sets later never reach them. As on Windows, each window the MDI area takes in
+        /// shows the main window's own menu when maximized. Without Mono's fields nothing changes.
+        /// </summary>
+        private static void KeepMenuOverMaximizedWindows(Form window)
+        {
+            Type manager = typeof(Form).Assembly.GetType("System.Windows.Forms.MdiWindowManager");
+            FieldInfo maximizedMenu = manager == null ? null : manager.GetField("maximized_menu", BindingFlags.NonPublic | BindingFlags.Instance);
+            PropertyInfo windowManager = typeof(Form).GetProperty("WindowManager", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (maximizedMenu == null || windowManager == null)
+                return;
+            foreach (MdiClient client in window.Controls.OfType<MdiClient>())
+            {
+                client.ControlAdded += delegate (object sender, ControlEventArgs e)
+                {
+                    object childManager = windowManager.GetValue(e.Control, null);
+                    if (manager.IsInstanceOfType(childManager))
+                        maximizedMenu.SetValue(childManager, window.Menu);
+                };
+            }
         }
 
         /// <summary>
