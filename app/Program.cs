@@ -27,6 +27,9 @@ namespace ViewPlexApp
             initializer.AppName = "ViewPlex";
             viewPlex.AppInitialize(initializer);
             KeepMenuOverMaximizedWindows(viewPlex);
+            // The Project Explorer lists the images beside the pairs, so that one image can be
+            // put into the left or the right eye.
+            viewPlex.ShowInProjectExplorer(ProjectExplorerCategories.IMAGE_PAIRS | ProjectExplorerCategories.ORIENTED_IMAGES);
             Application.AddMessageFilter(new HostMessageFilter(viewPlex));
             if (args.Length > 0)
             {
