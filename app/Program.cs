@@ -27,10 +27,10 @@ namespace ViewPlexApp
             initializer.AppName = "ViewPlex";
             viewPlex.AppInitialize(initializer);
             KeepMenuOverMaximizedWindows(viewPlex);
-            // The Project Explorer lists the images beside the pairs, so that one image can be
-            // put into the left or the right eye.
-            viewPlex.ShowInProjectExplorer(ProjectExplorerCategories.IMAGE_PAIRS | ProjectExplorerCategories.ORIENTED_IMAGES);
             Application.AddMessageFilter(new HostMessageFilter(viewPlex));
+            // The project explorer lists the images beside the pairs: they can be added to a
+            // viewport on their own, and the warm restart finds the saved images there.
+            viewPlex.ShowInProjectExplorer(ProjectExplorerCategories.IMAGE_PAIRS | ProjectExplorerCategories.ORIENTED_IMAGES);
             if (args.Length > 0)
             {
                 IProjectFactory factory = new ProjectFactoryClass();
