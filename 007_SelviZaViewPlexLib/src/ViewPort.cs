@@ -443,7 +443,7 @@ namespace SelviZa.ViewPlexLib
 			double gx, gy, gz, z;
 			m_display.GetGroundPoint(out gx, out gy, out z);
 			double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
-			foreach (Point corner in new Point[] { pane.Location, new Point(pane.Right, pane.Top), new Point(pane.Left, pane.Bottom), new Point(pane.Right, pane.Bottom) })
+			foreach (Point corner in new Point[] { pane.Location, new Point(pane.Right - 1, pane.Top), new Point(pane.Left, pane.Bottom - 1), new Point(pane.Right - 1, pane.Bottom - 1) })
 			{
 				m_display.GetGroundPointFromScreen(z, corner.X, corner.Y, out gx, out gy, out gz);
 				minX = Math.Min(minX, gx);
