@@ -47,7 +47,9 @@ namespace ViewPlexApp
         /// Under Mono a maximized MDI child makes the main window show a copy of its menu, taken
         /// once: the program's handlers don't know the copied items, and the checks and the window
         /// list it sets later never reach them. As on Windows, each window the MDI area takes in
-        /// shows the main window's own menu when maximized. Without Mono's fields nothing changes.
+        /// shows the main window's own menu when maximized; it shows no icon, as the menu has no
+        /// item for it (Mono would take a click on File for a click on that icon, and a double
+        /// click closes the window). Without Mono's fields nothing changes.
         /// </summary>
         private static void KeepMenuOverMaximizedWindows(Form window)
         {
@@ -62,7 +64,10 @@ namespace ViewPlexApp
                 {
                     object childManager = windowManager.GetValue(e.Control, null);
                     if (manager.IsInstanceOfType(childManager))
+                    {
                         maximizedMenu.SetValue(childManager, window.Menu);
+                        ((Form)e.Control).ShowIcon = false;
+                    }
                 };
             }
         }
