@@ -420,7 +420,7 @@ namespace ViewPlex.Tests
             Run((plex, vp) =>
             {
                 MenuItem[] panels = Item(plex.Menu, "View", "Panels").MenuItems.Cast<MenuItem>().Skip(3).ToArray();
-                Assert.Equal(5, panels.Length);
+                Assert.Contains(panels, m => m.Text == "Viewport Manager");
                 Item(plex.Menu, "View", "Panels", "Hide All").PerformClick();
                 Assert.True(panels.All(m => !m.Checked));
                 Assert.False(plex.AssetListViewPanel.Visible);

@@ -209,6 +209,8 @@ namespace SelviZa.TALMETRA.Interop
         CACHE_AMOUNT_FIXED = 1,
 
         CACHE_AMOUNT_ALL = 2,
+
+        StandardDynamic = CACHE_AMOUNT_FIXED,
     }
 
     public enum CapStyle
@@ -231,5 +233,7 @@ namespace SelviZa.TALMETRA.Interop
 
         HORZ_JUSTIFICATION_RIGHT = 2,
 
+        // The ground control point renderer's spelling, with the same value.
+        HORZ_JUST_CENTER = HORZ_JUSTIFICATION_CENTER,
     }
 }
