@@ -7,7 +7,6 @@ using Xunit.Sdk;
 // The program keeps its preferences and its window layouts in the user's folders; the tests run
 // one at a time against their own folders, so that they neither read nor change the user's files.
 [assembly: TestFramework("ViewPlex.Tests.TestEnvironment", "ViewPlex.Tests")]
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ViewPlex.Tests
 {
