@@ -10,8 +10,8 @@ namespace ViewPlex.Tests
 {
     /// <summary>
     /// The rules under the settings, status bar and preference jobs: coordinates and units as text,
-    /// the coordinate system's names, the ground-unit conversion, preferences by name, a page's
-    /// refusal and a menu command reached from a copy of its item.
+    /// the coordinate system's names, the ground-unit conversion, preferences by name and a page's
+    /// refusal.
     /// </summary>
     public class UnitsAndPreferencesTests
     {
@@ -131,30 +131,6 @@ namespace ViewPlex.Tests
                 overlap.Text = "60";
                 Assert.True(page.IsDirty);
             }
-        }
-
-        private class CountingCommand : ViewplexInternalCommand
-        {
-            public int Clicks;
-            public override string Caption { get { return "Count"; } }
-            public override string Name { get { return "Count"; } }
-            public override void OnClick(string token) { Clicks++; }
-        }
-
-        [Fact]
-        public void AMenuCommandRunsFromACopyOfItsItem()
-        {
-            LGGMCommandManagerClass commands = new LGGMCommandManagerClass();
-            CountingCommand command = new CountingCommand();
-            commands.LoadCommandInstance("Viewplex", command);
-            MenuCommandLink link = new MenuCommandLink(null, commands);
-            MenuItem item = new MenuItem("De&vices...");
-            link.AddMenuCommand(item, command);
-
-            link.ExecuteMenuCommand(item);
-            link.ExecuteMenuCommand(item.CloneMenu());
-            link.ExecuteMenuCommand(new MenuItem("Settings..."));
-            Assert.Equal(2, command.Clicks);
         }
     }
 }

@@ -57,15 +57,6 @@ namespace SelviZa.ViewPlexLib
 
 		public void ExecuteMenuCommand(MenuItem item)
 		{
-			// While an MDI child is maximized, Mono shows a merged copy of the menu and clicks
-			// arrive from the copies: a copy stands for the bound item of the same text.
-			foreach(MenuItem bound in m_MenuCommandDict.Keys)
-			{
-				if(!m_MenuCommandDict.ContainsKey(item) && bound.Text == item.Text)
-				{
-					item = bound;
-				}
-			}
 			// Unbound items do nothing.
 			if(m_MenuCommandDict.ContainsKey(item))
 			{
