@@ -1,9 +1,11 @@
 // The start program: it does the host's part, as the native host did, and no more. It creates the
 // ViewPlex window with its initializer, adds the ground control point panel, opens the project named
 // on the command line or a first viewport manager, feeds the window the messages it expects from its
-// host, and runs it.
+// host, and runs it. Under Mono it keeps the window's own menu over a maximized MDI window.
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SelviZa.TALMETRA.Interop;
 using SelviZa.ViewPlexExtensions.GroundControlPointPanel;
@@ -26,8 +28,12 @@ namespace ViewPlexApp
             ViewPlexInitializer initializer = new ViewPlexInitializer();
             initializer.AppName = "ViewPlex";
             viewPlex.AppInitialize(initializer);
+            KeepMenuOverMaximizedWindows(viewPlex);
             AddGcpPanel(viewPlex);
             Application.AddMessageFilter(new HostMessageFilter(viewPlex));
+            // The project explorer lists the images beside the pairs: they can be added to a
+            // viewport on their own, and the warm restart finds the saved images there.
+            viewPlex.ShowInProjectExplorer(ProjectExplorerCategories.IMAGE_PAIRS | ProjectExplorerCategories.ORIENTED_IMAGES);
             if (args.Length > 0)
             {
                 IProjectFactory factory = new ProjectFactoryClass();
@@ -38,6 +44,35 @@ namespace ViewPlexApp
                 viewPlex.CreateViewPortManager(1, 1);
             }
             return viewPlex;
+        }
+
+        /// <summary>
+        /// Under Mono a maximized MDI child makes the main window show a copy of its menu, taken
+        /// once: the program's handlers don't know the copied items, and the checks and the window
+        /// list it sets later never reach them. As on Windows, each window the MDI area takes in
+        /// shows the main window's own menu when maximized; it shows no icon, as the menu has no
+        /// item for it (Mono would take a click on File for a click on that icon, and a double
+        /// click closes the window). Without Mono's fields nothing changes.
+        /// </summary>
+        private static void KeepMenuOverMaximizedWindows(Form window)
+        {
+            Type manager = typeof(Form).Assembly.GetType("System.Windows.Forms.MdiWindowManager");
+            FieldInfo maximizedMenu = manager == null ? null : manager.GetField("maximized_menu", BindingFlags.NonPublic | BindingFlags.Instance);
+            PropertyInfo windowManager = typeof(Form).GetProperty("WindowManager", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (maximizedMenu == null || windowManager == null)
+                return;
+            foreach (MdiClient client in window.Controls.OfType<MdiClient>())
+            {
+                client.ControlAdded += delegate (object sender, ControlEventArgs e)
+                {
+                    object childManager = windowManager.GetValue(e.Control, null);
+                    if (manager.IsInstanceOfType(childManager))
+                    {
+                        maximizedMenu.SetValue(childManager, window.Menu);
+                        ((Form)e.Control).ShowIcon = false;
+                    }
+                };
+            }
         }
 
         /// <summary>
