@@ -121,7 +121,7 @@ namespace SelviZa.TALMETRA.Interop
                     using (var square = new System.Drawing.Bitmap(16, 16))
                     {
                         using (var g = System.Drawing.Graphics.FromImage(square))
-                            g.Clear(System.Drawing.Color.DimGray);
+                            g.FillRectangle(System.Drawing.Brushes.DimGray, 2, 2, 12, 12);
                         s_icons[category] = icon = square.GetHicon();
                     }
                 }
