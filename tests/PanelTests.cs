@@ -380,34 +380,5 @@ namespace ViewPlex.Tests
             pan.enabled = false;
             Assert.Equal(ViewPort.PortLayout.Stereo, vp.ViewMode);
         }
-
-        [Fact]
-        public void CoordinatesFormatAndParseInMetresDegreesAndDegreesMinutesSeconds()
-        {
-            CoordinateFormatter f = new CoordinateFormatter();
-            f.HorizontalUnit = new LinearUnitStandIn("Meter", 1);
-            string sx, sy, sz;
-            f.formatXYZ(500300.125, -12.5, 250, out sx, out sy, out sz);
-            Assert.Equal(new[] { " 500300.1250", "    -12.5000", "250.0000" }, new[] { sx, sy, sz });
-            double x, y, z;
-            Assert.True(f.parseXYZ(sx, sy, sz, out x, out y, out z));
-            Assert.Equal(new[] { 500300.125, -12.5, 250 }, new[] { x, y, z });
-            Assert.False(f.parseXYZ("1", "two", "3", out x, out y, out z));
-            Assert.Equal(new double[] { 0, 0, 0 }, new[] { x, y, z });
-
-            f.HorizontalUnit = new AngularUnitStandIn("Degree", Math.PI / 180);
-            f.AngleFormat = SelviZa.ViewPlexLib.SettingsDlg.AngularUnitPref.DMS;
-            f.formatXYZ(190.5, -12.51, 0, out sx, out sy, out sz);
-            Assert.Equal(new[] { "-169:30: 0.000000", "-12:30:36.000000" }, new[] { sx, sy });
-            Assert.True(f.parseXYZ("12:30:36 W", "45:15:00 S", "10", out x, out y, out z));
-            Assert.Equal(-12.51, x, 9);
-            Assert.Equal(-45.25, y, 9);
-
-            f.AngleFormat = SelviZa.ViewPlexLib.SettingsDlg.AngularUnitPref.Radians;
-            f.formatXYZ(180, 0, 0, out sx, out sy, out sz);
-            Assert.Equal("3.1415926536", sx.Trim());
-            Assert.True(f.parseXYZ("3.14159265358979", "0", "0", out x, out y, out z));
-            Assert.Equal(180, x, 6);
-        }
     }
 }

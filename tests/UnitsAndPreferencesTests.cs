@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using SelviZa.TALMETRA.Interop;
@@ -36,6 +37,8 @@ namespace ViewPlex.Tests
             string[] dms = Format(Degree, AngularUnitPref.DMS, 190, -12.51);
             Assert.Equal(new[] { "-170:00: 0.000000", "-12:30:36.000000" }, new[] { dms[0], dms[1] });
             Assert.Equal("+010:00: 0.000000", Format(Degree, AngularUnitPref.DMS, 9.99999999, 0)[0]);
+            // Under a degree keeps its sign, and a negative carry goes away from zero.
+            Assert.Equal(new[] { "-000:30: 0.000000", "-13:00: 0.000000" }, Format(Degree, AngularUnitPref.DMS, -0.5, -12.99999999).Take(2));
             Assert.Equal("3.1415926536", Format(Degree, AngularUnitPref.Radians, 180, 0)[0]);
             Assert.Equal("90.0000000000", Format(Radian, AngularUnitPref.DecimalDegrees, Math.PI / 2, 0)[0]);
 
@@ -45,6 +48,8 @@ namespace ViewPlex.Tests
             double x, y, z;
             Assert.True(f.parseXYZ("12:30:36W", "47:51:00n", "5", out x, out y, out z));
             Assert.Equal(new[] { -12.51, 47.85, 5 }, new[] { x, y, z }, new Rounded(9));
+            Assert.True(f.parseXYZ("-0:30:00", "-0:15:00", "5", out x, out y, out z));
+            Assert.Equal(new[] { -0.5, -0.25 }, new[] { x, y });
             Assert.False(f.parseXYZ("12:30", "1:2:3", "5", out x, out y, out z));
             Assert.Equal(new double[] { 0, 0, 0 }, new[] { x, y, z });
         }

@@ -152,15 +152,15 @@ namespace SelviZa.ViewPlexLib
 
 						dd = System.Int32.Parse(ddmmss[0]);
 						// The sign comes from the degree field, and minutes and seconds add to its
-						// magnitude, e.g. "-12:30:36" gives -12.51.
-						sign = (dd >= 0) ? 1 : -1;
+						// magnitude, e.g. "-12:30:36" gives -12.51 and "-0:30:00" gives -0.5.
+						sign = ddmmss[0].Trim().StartsWith("-") ? -1 : 1;
 						x = System.Math.Abs(dd) + (System.Int32.Parse(ddmmss[1]) / 60.0) + (System.Double.Parse(ddmmss[2]) / 3600.0);
 						x *= sign;
 
 						ddmmss = longStr.Split(new char[] {':'}, 3);
 
 						dd = System.Int32.Parse(ddmmss[0]);
-						sign = (dd >= 0) ? 1 : -1;
+						sign = ddmmss[0].Trim().StartsWith("-") ? -1 : 1;
 						y = System.Math.Abs(dd) + (System.Int32.Parse(ddmmss[1]) / 60.0) + (System.Double.Parse(ddmmss[2]) / 3600.0);
 						y *= sign;
 					}
@@ -245,12 +245,14 @@ namespace SelviZa.ViewPlexLib
 				};
 			}
 
-			// Truncation toward zero keeps the sign on dd, while mm and ss come from the absolute
-			// fraction: -12.51 gives -12, 30, 36.
+			// The sign is kept apart, so that an angle between -1 and 0 keeps it, and dd, mm and ss
+			// come from the magnitude: -12.51 gives -, 12, 30, 36.
+			bool negative = d_angle < 0;
+			d_angle = System.Math.Abs(d_angle);
 			int dd = (int)(d_angle);
-			int mm = (int)((System.Math.Abs(d_angle - dd)) * 60);
+			int mm = (int)((d_angle - dd) * 60);
 
-			double ss = ((System.Math.Abs(d_angle-dd) - mm/60.0)*60.0*60.0);
+			double ss = ((d_angle - dd - mm/60.0)*60.0*60.0);
 			// small correction for numerical rounding errors
 			double maxSec = 60.0 - 0.5 * System.Math.Pow(10.0, (-1.0 * precision));
 			
@@ -270,34 +272,21 @@ namespace SelviZa.ViewPlexLib
 				}
 			}
 
-			return DmsString(isLongitude, dd, mm, ss);
+			return DmsString(isLongitude, negative, dd, mm, ss);
 		}
 
-		private string DmsString(bool isLongitude, int dd, int mm, double ss)
+		private string DmsString(bool isLongitude, bool negative, int dd, int mm, double ss)
 		{
+			// Positive angles get a "+", negative ones a "-", zero none. Longitude pads degrees to
+			// three digits ("+012:30:36.000000"), latitude to two.
+			string sign = negative ? "-" : (dd > 0 || mm > 0 || ss > 0) ? "+" : "";
 			if(isLongitude) 
 			{
-				// Only positive degrees get a "+". Longitude pads degrees to three digits
-				// ("+012:30:36.000000"), latitude to two.
-				if(dd > 0) 
-				{
-					return string.Format("+{0,3:D3}:{1,2:D2}:{2,9:F6}", dd, mm, ss);
-				} 
-				else 
-				{
-					return string.Format("{0,3:D3}:{1,2:D2}:{2,9:F6}", dd, mm, ss);
-				}
+				return sign + string.Format("{0,3:D3}:{1,2:D2}:{2,9:F6}", dd, mm, ss);
 			} 
 			else 
 			{
-				if (dd > 0) 
-				{
-					return string.Format("+{0,2:D2}:{1,2:D2}:{2,9:F6}", dd, mm, ss);
-				} 
-				else 
-				{
-					return string.Format("{0,2:D2}:{1,2:D2}:{2,9:F6}", dd, mm, ss);
-				}
+				return sign + string.Format("{0,2:D2}:{1,2:D2}:{2,9:F6}", dd, mm, ss);
 			}
 		}
 	}
