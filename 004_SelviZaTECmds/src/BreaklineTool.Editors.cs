@@ -13,36 +13,37 @@ namespace SelviZa.TECmds
 		{
 			if (lineCreator != null)
 				return;
-			// Reading both properties makes all four geometries.
-			IPoint3DCollection unused = Geometry;
-			unused = EditingGeometry;
-
 			lineCreator = new GDOPolylineCreateClass();
-			lineCreator.Geometry = polylineGeom;
 			lineCreator.add_Finished(new IGDOEditorEvents_FinishedEventHandler(CreateFinishHandler));
-
 			polygonCreator = new GDOPolygonCreateClass();
-			polygonCreator.Geometry = polygonGeom;
 			polygonCreator.add_Finished(new IGDOEditorEvents_FinishedEventHandler(CreateFinishHandler));
-
 			lineEditor = new GDOPolylineEditClass();
-			lineEditor.Geometry = editPolylineGeom;
 			lineEditor.add_Finished(new IGDOEditorEvents_FinishedEventHandler(EditFinishHandler));
-
 			polygonEditor = new GDOPolygonEditClass();
-			polygonEditor.Geometry = editPolygonGeom;
 			polygonEditor.add_Finished(new IGDOEditorEvents_FinishedEventHandler(EditFinishHandler));
 		}
 
 		/// <summary>
-		/// Shows the creator and the editor for the current kind of line (closed or open) in the
-		/// view ports, so the line being digitized or reshaped is drawn as it changes.
+		/// Starts a new line or reshape: it begins empty (no vertices left from a line given up by
+		/// switching tools, no undo steps from an earlier reshape), and the creator and the editor
+		/// for the current kind of line (closed or open) show it in the view ports as it changes.
 		/// </summary>
 		private void StartGeometryFeedBack()
 		{
 			CreateEditors();
 			if (geometryFeedbackStarted)
 				StopGeometryFeedBack();
+			// Reading Geometry and EditingGeometry makes all four geometries.
+			Geometry.Clear();
+			EditingGeometry.Clear();
+			polylineGeom.Clear();
+			polygonGeom.Clear();
+			editPolylineGeom.Clear();
+			editPolygonGeom.Clear();
+			lineCreator.Geometry = polylineGeom;
+			polygonCreator.Geometry = polygonGeom;
+			lineEditor.Geometry = editPolylineGeom;
+			polygonEditor.Geometry = editPolygonGeom;
 			ToolFeedback.Add(VPlex, Creator, Editor);
 			geometryFeedbackStarted = true;
 		}
