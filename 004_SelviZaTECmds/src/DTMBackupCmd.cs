@@ -184,6 +184,17 @@ namespace SelviZa.TECmds
 		{ 
 			// returns the active terrain...
 			get {return model;}
+			// The model's undo limit event asks for the save.
+			set
+			{
+				SelviZa.TALMETRA.Interop.ITinEvents_Event tinEvents = model as SelviZa.TALMETRA.Interop.ITinEvents_Event;
+				if (tinEvents != null)
+					tinEvents.DTMBackupEvent -= new SelviZa.TALMETRA.Interop.ITinEvents_DTMBackupEventEventHandler(DTMBackupEventHandler);
+				model = value;
+				tinEvents = model as SelviZa.TALMETRA.Interop.ITinEvents_Event;
+				if (tinEvents != null)
+					tinEvents.DTMBackupEvent += new SelviZa.TALMETRA.Interop.ITinEvents_DTMBackupEventEventHandler(DTMBackupEventHandler);
+			}
 		} 
 
 
