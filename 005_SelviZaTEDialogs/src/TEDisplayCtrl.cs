@@ -1689,7 +1689,9 @@ namespace SelviZa.TEDialogs
 				throw;
 			}
 
-			updateRefFilesGroupBox(false);
+			// The buttons follow what is loaded now: with the preferred DTM loaded, Load is off
+			// (choosing it in the list turned it on) and the reference DTM can be chosen.
+			UpdateGUI();
 			if (LoadButton.Enabled)
 			{
 				FileNameComboBox_SelectedIndexChanged(FileNameComboBox, System.EventArgs.Empty);
