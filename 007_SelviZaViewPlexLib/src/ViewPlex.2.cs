@@ -157,8 +157,11 @@ namespace SelviZa.ViewPlexLib
 							m_formatter.formatXYZ(m_x, m_y, m_z, out sx, out sy, out sz);
 							object[] p = new object[3]{sx, sy, sz};
 							// Invoke blocks until the UI thread runs the handler; failures such as
-							// a disposed control are swallowed and the loop goes on.
-							m_SyncingObject.Invoke(m_SetFormattedCoordsHandler, p);
+							// a disposed control are swallowed and the loop goes on. A control
+							// without a handle is skipped, as Invoke fails on it: Mono would run
+							// the handler on this thread instead.
+							if (m_SyncingObject.IsHandleCreated)
+								m_SyncingObject.Invoke(m_SetFormattedCoordsHandler, p);
 						}
 						catch{}
 					}
