@@ -215,6 +215,8 @@ namespace ViewPlexApp
                 Operator(new TerrainAreaOpSurfaceFitClass(), "SurfaceFit", true),
                 Operator(new TerrainOpThinPtsClass(), "ThinPoints", false),
                 Operator(new TerrainOpDeleteBufferPtsClass(), "DeleteBufferPoints", false),
+                Operator(new TerrainOpDensifyPtsClass(), "DensifyPoints", false),
+                Operator(new TerrainOpSmoothAndThinPtsClass(), "SmoothAndThinPoints", true),
             };
             PostEditorCmd postEditor = new PostEditorCmd();
             TogglePostEditModeCmd postEditMode = new TogglePostEditModeCmd();
@@ -294,9 +296,11 @@ namespace ViewPlexApp
             edit.Redo = redo;
             edit.EditSettings = editSettings;
             edit.TerrainFollowCmd = follow;
+            // The geomorphic path import first: its setter makes it what the import button runs,
+            // and the breakline setter then chooses the breakline import, which the button shows.
+            edit.GeomorphicImpCmd = geomorphicImp;
             edit.BreaklineIE = breaklineImpExp;
             edit.ExportContour = exportContour;
-            edit.GeomorphicImpCmd = geomorphicImp;
             edit.Apply = apply;
             foreach (TerrainOperatorCmd op in operators)
                 edit.AddTerrainOperatorCmd(op);

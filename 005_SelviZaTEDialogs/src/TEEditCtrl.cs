@@ -1485,6 +1485,14 @@ namespace SelviZa.TEDialogs
             {
                 return new TerrainOpDeleteBufferPtsCtrl();
             }
+            if (op is ITerrainOpSmoothAndThinPts)
+            {
+                return new TerrainOpThinPtsCtrl();
+            }
+            if (op is ITerrainOpDensifyPts)
+            {
+                return new TerrainOpDensifyCtrl();
+            }
             return null;
         }
         #endregion
@@ -1748,9 +1756,18 @@ namespace SelviZa.TEDialogs
         }
         #endregion
 
-        // this function does nothing 
+        /// <summary>
+        /// The area operators work inside the area selected last (the operator command reads
+        /// their AreaPolygon when the selection is one area).
+        /// </summary>
         public void NewSelectionGeometry(IPolygon3D poly)
         {
+            foreach (ITerrainOperatorCmd cmd in m_EditOpComboBox.Items)
+            {
+                ITerrainAreaOperator areaOp = cmd.TerrainOperator as ITerrainAreaOperator;
+                if (areaOp != null)
+                    areaOp.AreaPolygon = poly as Polygon3D;
+            }
         }
 
         public void DTMLoaded()
