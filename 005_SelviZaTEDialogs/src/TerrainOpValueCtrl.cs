@@ -44,6 +44,9 @@ namespace SelviZa.TEDialogs
 			// 
 			// m_ValuePanel
 			// 
+			// The panel has the control's size before the box is placed in it, so the box keeps
+			// its right margin when the panel is stretched.
+			this.m_ValuePanel.Size = new System.Drawing.Size(240, 48);
 			this.m_ValuePanel.Controls.Add(this.m_ValueTextBox);
 			this.m_ValuePanel.Controls.Add(this.m_ValueLabel);
 			this.m_ValuePanel.Dock = System.Windows.Forms.DockStyle.Fill;
