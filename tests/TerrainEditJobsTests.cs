@@ -290,5 +290,49 @@ namespace ViewPlex.Tests
             Assert.Null(Display.ActiveModel);
             Assert.Equal(saved, File.ReadAllText(file));
         }
+
+        /// <summary>
+        /// A value that is no number disables Apply and marks the box; an empty one is refused
+        /// when applied, and the DTM is left as it was.
+        /// </summary>
+        [Fact]
+        public void AnOperatorValueMustBeANumber()
+        {
+            Start("dtm.ltf");
+            Find<Button>(Edit, "m_btnSelectAll").PerformClick();
+            Apply("Bias Z", null, null);
+            TextBox box = Find<TextBox>(Edit, "m_ValueTextBox");
+            box.Text = "1x";
+            Assert.False(Find<Button>(Edit, "m_ApplyButton").Enabled);
+            Assert.Equal("The value must be a number.", ((ErrorProvider)typeof(TEEditCtrl).GetField("m_ErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Edit)).GetError(box));
+            Raise(box, "OnLostFocus");
+            Assert.Equal("0", box.Text);
+            Assert.True(Find<Button>(Edit, "m_ApplyButton").Enabled);
+
+            box.Text = "";
+            Answer(new[] { "OK" }, () => Find<Button>(Edit, "m_ApplyButton").PerformClick());
+            Assert.False(((IEdit)Model).IsDirty);
+        }
+
+        /// <summary>
+        /// A constant height from the selected points is taken for each selected area on its
+        /// own, and the whole selection stays selected.
+        /// </summary>
+        [Fact]
+        public void AConstantHeightIsTakenForEachSelectedArea()
+        {
+            Start("dtm.ltf");
+            Display.SelectionSettings.SelectionType = 1;
+            SelectArea(500000, 5300130, 500140, 5300220);
+            SelectArea(500830, 5300440, 501040, 5300530);
+            int selected = ((ITerrainSelection)Model).SelectedPointCount;
+            double west = (250.90 + 252.45 + 253.42 + 250.01 + 251.10 + 252.42) / 6;
+            Find<RadioButton>(Edit, "m_SelectionRadioButton").Checked = true;
+            Find<RadioButton>(Edit, "m_AveRadioButton").Checked = true;
+            Apply("Set Constant Z", null, null);
+            Assert.Equal(west, Z(Model, 500005.77, 5300141.62), 6);
+            Assert.NotEqual(west, Z(Model, 500968.10, 5300520.03), 3);
+            Assert.Equal(selected, ((ITerrainSelection)Model).SelectedPointCount);
+        }
     }
 }
