@@ -1650,6 +1650,10 @@ namespace SelviZa.TEDialogs
 					if (null != preferred)
 					{
 						LoadTerrainAsset(preferred); // (preferred, false)
+						// As after Load, the project's other DTMs become the reference candidates.
+						foreach (dtmElement dtm in DTMS)
+							dtm.IsRef = !Object.ReferenceEquals(dtm.Asset, preferred);
+						flushRefChoiceList();
 						FindAndLoadBestImgPair(proj);
 						// dtmcounter ends as the zero-based position of the preferred DTM among
 						// the editable DTMs, the ones the combo box lists.
@@ -2820,7 +2824,13 @@ namespace SelviZa.TEDialogs
 			// see if we have this DTM in our list
 			foreach(DTMPath path in DTMS)
 				if (Object.ReferenceEquals(path.Asset, ai))
+				{
+					// A listed DTM that was browsed to becomes the chosen one of its list.
+					ComboBox list = reference ? refChoiceList : FileNameComboBox;
+					if (list.Items.Contains(path))
+						list.SelectedItem = path;
 					return;
+				}
 			// supported? otherwise leave, no combobox display
 
 			bool readonlyDTM;
