@@ -382,6 +382,9 @@ namespace ViewPlexApp
                 pyramid.RefModel = null;
             };
 
+            // The DTMs loaded at the end are kept for the next opening of a project.
+            viewPlex.Closing += delegate (object sender, ref bool cancel) { display.SaveSettings(); };
+
             // The terrain following panel shows the command's state and its elevation bias as the
             // cursor moves; the pyramid panel follows the toggle.
             ((ILGGMCommandManagerEvents_Event)viewPlex.CommandManager).add_AfterCommandExecute(delegate (LGGMCommandManager manager, ILGGMCommand command)
