@@ -307,6 +307,17 @@ namespace ViewPlexApp
             edit.TEEditSettings = editing;
             exportContour.TEEditCtrl = edit;
             areaSelect.NewGeometry += new AreaSelectTool.NewGeometryHandler(edit.NewSelectionGeometry);
+            // The area operators work inside the area selected last: the operator command reads
+            // their area polygon when the selection is one area.
+            areaSelect.NewGeometry += delegate (IPolygon3D area)
+            {
+                foreach (TerrainOperatorCmd op in operators)
+                {
+                    ITerrainAreaOperator areaOperator = op.TerrainOperator as ITerrainAreaOperator;
+                    if (areaOperator != null)
+                        areaOperator.AreaPolygon = area as Polygon3D;
+                }
+            };
             follow.EditSettings = editing;
 
             TEPostEditCtrl postEdit = new TEPostEditCtrl();

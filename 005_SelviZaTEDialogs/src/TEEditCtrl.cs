@@ -1756,18 +1756,9 @@ namespace SelviZa.TEDialogs
         }
         #endregion
 
-        /// <summary>
-        /// The area operators work inside the area selected last (the operator command reads
-        /// their AreaPolygon when the selection is one area).
-        /// </summary>
+        // this function does nothing 
         public void NewSelectionGeometry(IPolygon3D poly)
         {
-            foreach (ITerrainOperatorCmd cmd in m_EditOpComboBox.Items)
-            {
-                ITerrainAreaOperator areaOp = cmd.TerrainOperator as ITerrainAreaOperator;
-                if (areaOp != null)
-                    areaOp.AreaPolygon = poly as Polygon3D;
-            }
         }
 
         public void DTMLoaded()
