@@ -100,7 +100,7 @@ namespace SelviZa.TALMETRA.Interop
     }
 
     /// <summary>A measured point: its codes, its ground position and where it was measured on the images.</summary>
-    public class ObjectPointStandIn : IObjectPoint, IPoint3D
+    public class ObjectPointStandIn : Point3DClass, IObjectPoint
     {
         private static readonly string[] s_usages = { "control", "check", "tie" };
         private static readonly string[] s_types = { "full", "horizontal", "vertical", "none" };
@@ -152,30 +152,6 @@ namespace SelviZa.TALMETRA.Interop
         public void ImagePoint(int index, out IImagePoint point)
         {
             point = new ImagePointStandIn(m_data.ImagePoints[index]);
-        }
-
-        public double X { get; set; }
-        public double Y { get; set; }
-        public double Z { get; set; }
-
-        public void SetXYZ(double x, double y, double z)
-        {
-            X = x;
-            Y = y;
-            Z = z;
-        }
-
-        public void QueryXYZ(out double x, out double y, out double z)
-        {
-            x = X;
-            y = Y;
-            z = Z;
-        }
-
-        public void Distance2DTo(IPoint3D other, out double distance)
-        {
-            double dx = other.X - X, dy = other.Y - Y;
-            distance = Math.Sqrt(dx * dx + dy * dy);
         }
     }
 
