@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GalvaNex.Controls;
 using SelviZa.TALMETRA.Interop;
+using SelviZa.ViewPlexLib;
 using SelviZa.ViewPlexLib.SettingsDlg;
 using Xunit;
 
@@ -109,6 +110,28 @@ namespace ViewPlex.Tests
                 Click(dlg, "Cancel");
                 Assert.False(dlg.Visible);
                 Assert.Equal(new[] { "Closing", "Cancel", "Closing" }, first.Calls);
+            }
+        }
+
+        /// <summary>
+        /// Enter in a ValidatingTextBox reports its text read in the box's display mode (NaN
+        /// stands for a report of false here).
+        /// </summary>
+        [Fact]
+        public void ValidatingTextBoxReportsTheEntryReadInItsMode()
+        {
+            using (ValidatingTextBox box = new ValidatingTextBox())
+            {
+                List<double> reports = new List<double>();
+                box.EntryEdited += (s, valid, value) => reports.Add(valid ? value : double.NaN);
+                foreach (string entry in new[] { "0 8:1", "0 1:4", "0 4x", "0 8:", "1 50 %", "1 %", "2 1:25", "2 1:a" })
+                {
+                    box.DisplayMode = (ZoomControl.EnumDisplayMode)(entry[0] - '0');
+                    box.Text = entry.Substring(2);
+                    Message enter = Message.Create(box.Handle, 0x0100, (IntPtr)Keys.Return, IntPtr.Zero);
+                    box.PreProcessMessage(ref enter);
+                }
+                Assert.Equal(new[] { 0.125, 4, 4, double.NaN, 0.5, double.NaN, 25, double.NaN }, reports);
             }
         }
 

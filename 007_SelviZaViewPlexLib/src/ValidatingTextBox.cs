@@ -123,15 +123,35 @@ namespace SelviZa.ViewPlexLib
 
         private bool ParseEntry(out double val)
         {
+            // The inverse of ZoomControl.SetDisplayText: "N %" is N/100, "Nx" is N (ratio), and
+            // "a:b" is b/a in ratio and scale mode ("8:1" is 0.125, "1:4" is 4, "1:25" is 25).
+            string text = Text.Trim();
+            double div = 1.0;
+            bool valid;
             val = 0.0;
-            return true;
+            if (m_DisplayMode == ZoomControl.EnumDisplayMode.Percent)
+            {
+                valid = double.TryParse(text.TrimEnd('%'), out val);
+                div = 100.0;
+            }
+            else if (m_DisplayMode == ZoomControl.EnumDisplayMode.Ratio && text.EndsWith("x"))
+            {
+                valid = double.TryParse(text.TrimEnd('x'), out val);
+            }
+            else
+            {
+                string[] parts = text.Split(':');
+                valid = parts.Length == 2 && double.TryParse(parts[0], out div) && double.TryParse(parts[1], out val);
+            }
+            val /= div;
+            return valid;
         }
 
         // Define a handler for the EntryEdited event.
         public delegate void EntryEditedHandler(Object sender, bool valid, double value);
 
         // Define an EntryEdited event.
-        private event EntryEditedHandler EntryEdited
+        public event EntryEditedHandler EntryEdited
         {
             // Synchronized accessors lock the instance, so adding and removing handlers from
             // different threads cannot lose an update to the delegate chain.
