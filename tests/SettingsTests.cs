@@ -268,6 +268,35 @@ namespace ViewPlex.Tests
         }
 
         [Fact]
+        public void HelpOpensTheInstalledPageWithTheDesktopsOpener()
+        {
+            SelviZa.ViewPlexLib.ViewPlex viewPlex = Start();
+            string home = Path.Combine(TestEnvironment.Folder, "home");
+            string page = Path.Combine(home, "help", "viewplex", "viewplex.htm");
+            string opened = Path.Combine(home, "opened.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(page));
+            File.WriteAllText(page, "<html></html>");
+            // An opener of the desktop's name that notes the page it is given.
+            File.WriteAllText(Path.Combine(home, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + ".tmp && mv " + opened + ".tmp " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(home, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("TALMETRA_HOME", home);
+            Environment.SetEnvironmentVariable("PATH", home + Path.PathSeparator + path);
+            try
+            {
+                Item(viewPlex.Menu, "About").PerformClick();
+                for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal(page, File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TALMETRA_HOME", null);
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
         public void MetresBecomeDegreesAtTheAnchorOfAGeographicProject()
         {
             SelviZa.ViewPlexLib.ViewPlex viewPlex = Start(Geographic);

@@ -1,9 +1,11 @@
 // Stand-in for the host's type library (SelviZa.TALMETRA.Interop): the help browser. A plain stand-in:
-// it opens the page <TALMETRA_HOME>/help/<book>/<topic> when it is installed, else says where it would
-// be. Compiled into the 002 assembly.
+// it opens the page <TALMETRA_HOME>/help/<book>/<topic> when it is installed with the desktop's opener
+// (xdg-open on Unix, the shell on Windows), else says where it would be, or that it could not be
+// opened. Compiled into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
     using System;
+    using System.ComponentModel;
     using System.Diagnostics;
     using System.IO;
     using System.Runtime.InteropServices;
@@ -26,7 +28,20 @@ namespace SelviZa.TALMETRA.Interop
             string home = Environment.GetEnvironmentVariable("TALMETRA_HOME") ?? AppDomain.CurrentDomain.BaseDirectory;
             string page = Path.Combine(Path.Combine(Path.Combine(home, "help"), book ?? ""), topic ?? "");
             if (File.Exists(page))
-                Process.Start(page);
+            {
+                ProcessStartInfo opener = new ProcessStartInfo(page);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    opener = new ProcessStartInfo("xdg-open", "\"" + page + "\"") { UseShellExecute = false };
+                try
+                {
+                    Process.Start(opener);
+                }
+                catch (Win32Exception)
+                {
+                    MessageBox.Show("The help page " + page + " could not be opened.", "Help",
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
             else
                 MessageBox.Show("The help page is not installed. It would be " + page + ".", "Help",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
