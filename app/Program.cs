@@ -306,6 +306,7 @@ namespace ViewPlexApp
                 edit.AddTerrainOperatorCmd(op);
             edit.TEEditSettings = editing;
             exportContour.TEEditCtrl = edit;
+            editSettings.TEEditCtrl = edit;
             areaSelect.NewGeometry += new AreaSelectTool.NewGeometryHandler(edit.NewSelectionGeometry);
             // The area operators work inside the area selected last: the operator command reads
             // their area polygon when the selection is one area.

@@ -282,8 +282,12 @@ namespace ViewPlex.Tests
             TEEditSettingsDlg dialog = TEEditSettingsDlg.Instance();
             Click(Find<CheckBox>(dialog, "m_StreamCheckBox"));
             Find<TextBox>(dialog, "m_UndoLimitTextBox").Text = "500";
+            Find<NumericUpDown>(dialog, "m_PointFeatureCode").Value = 3;
             Find<Button>(dialog, "m_ButtonOK").PerformClick();
             Assert.Equal(500, ((ITerrainEdit3)Model).EditedPointCountLimit);
+            // The panel shows the settings chosen.
+            Assert.True(Find<CheckBox>(edit, "StreamModeCheckBox").Checked);
+            Assert.Equal("3", Find<TextBox>(edit, "NewPtFeatureCodeBox").Text);
 
             // Stream mode adds a vertex each maximum distance (10) the cursor moves.
             ClickIn(edit, "m_EditLineBtn");

@@ -8,13 +8,15 @@ namespace SelviZa.TECmds
 
 	/// <summary>
 	/// Shows the shared edit settings dialog beside the view, without the breakline settings for a
-	/// gridded DTM. When it closes with OK, the undo limit goes to the loaded model.
+	/// gridded DTM. When it closes with OK, the undo limit goes to the loaded model and the edit
+	/// panel shows the settings again.
 	/// </summary>
 	[Guid("D9E1A3B5-6F2C-4D48-B1E3-0A2F4C6D8E54")]
 	public class EditSettingsCmd : TECmdBase, ILGGMCommand, IEditSettingsCmd, IEditSettingsCmd2
 	{
 		private IEditSettings settings = null;
 		private ITerrainDataset dataset = null;
+		private ITEEditCtrl2 editCtrl = null;
 
 		public override void OnClick(string token)
 		{
@@ -38,6 +40,8 @@ namespace SelviZa.TECmds
 			ITerrainEdit3 edit = Model as ITerrainEdit3;
 			if (dlg.DialogResult == DialogResult.OK && edit != null && settings != null)
 				edit.EditedPointCountLimit = settings.undoLimitPref;
+			if (dlg.DialogResult == DialogResult.OK && editCtrl != null)
+				editCtrl.TEEditSettings = settings;
 		}
 
 		public override string Caption { get { return "Edit Settings"; } }
@@ -54,6 +58,11 @@ namespace SelviZa.TECmds
 		{
 			get { return dataset; }
 			set { dataset = value; }
+		}
+
+		public ITEEditCtrl2 TEEditCtrl
+		{
+			set { editCtrl = value; }
 		}
 	}
 }

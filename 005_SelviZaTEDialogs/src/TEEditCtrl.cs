@@ -1275,7 +1275,6 @@ namespace SelviZa.TEDialogs
                 // handlers their text and check assignments raise, read TEEditSettings. The value
                 // must implement IEditSettings3 and IEditSettings4.
                 m_EditSettings = value;
-                // Each assignment appends the geomorphic tool captions to the combo again.
                 SetupGeomorphicEditSection(false);
                 SetupPointEditSection(false);
                 SetupBreaklineEditSection(false);
@@ -2055,6 +2054,7 @@ namespace SelviZa.TEDialogs
         {
             IEditSettings3 edSetting3 = TEEditSettings as IEditSettings3;
             int c = 0;
+            GeomorphicToolComboBox.Items.Clear();
             // The combo index is the position among the distinct enum values (the enum spells
             // each value several ways), and GeomorphicToolComboBox_SelectedIndexChanged stores
             // that index straight back as GeomorphicEditType. The round trip only holds while the
