@@ -52,11 +52,13 @@ namespace ViewPlex.Tests
             return viewPlex;
         }
 
-        private static IAssetInfo FirstPair(IProject2 project)
+        private static IAssetInfo Pair(IProject2 project, int skip = 0)
         {
             IMoniker pair;
             uint fetched;
-            project.get_MembersByCategory(new Guid("{65190C93-02F8-41f6-BC7C-2D29E996576D}")).RemoteNext(1, out pair, out fetched);
+            IEnumMoniker pairs = project.get_MembersByCategory(new Guid("{65190C93-02F8-41f6-BC7C-2D29E996576D}"));
+            pairs.Skip((uint)skip);
+            pairs.RemoteNext(1, out pair, out fetched);
             return (IAssetInfo)pair;
         }
 
@@ -118,7 +120,7 @@ namespace ViewPlex.Tests
         {
             SelviZa.ViewPlexLib.ViewPlex viewPlex = Start(Geographic);
             ViewPort vp = (ViewPort)viewPlex.GetActiveViewPort();
-            Assert.True(vp.RenderAsset(FirstPair(viewPlex.CurrentProject)));
+            Assert.True(vp.RenderAsset(Pair(viewPlex.CurrentProject)));
             RenderingSettingsTabPage hostPage = new RenderingSettingsTabPage();
             viewPlex.AddSettingsTabPage(hostPage);
             Action check = null;
@@ -218,12 +220,16 @@ namespace ViewPlex.Tests
             PreferenceStore.Instance.set_Boolean("ViewPlex", "RestartWithPersistedState", true);
             SelviZa.ViewPlexLib.ViewPlex first = Start(Sample);
             ViewPort vp = (ViewPort)first.GetActiveViewPort();
-            Assert.True(vp.RenderAsset(FirstPair(first.CurrentProject)));
+            Assert.True(vp.RenderAsset(Pair(first.CurrentProject)));
             vp.ViewMode = ViewPort.PortLayout.Split;
             vp.Zoom = 2;
             vp.LeftBrightness = 0.7;
             vp.RightContrast = 0.3;
-            first.CreateViewPortManager(1, 2);
+            // The new window shows the other pair, whose image points the first viewport's
+            // activation at the restart must not take.
+            ViewPortManager other = (ViewPortManager)first.CreateViewPortManager(1, 2);
+            Assert.True(All<ViewPort>(other.GetViewPortEnum())[0].RenderAsset(Pair(first.CurrentProject, 1)));
+            first.GetActivePoint().SetPoint(500560, 5300420, 250.3);
             first.Close();
             string layout = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable("USERPROFILE"), "ViewPlex Project Preferences"), "Sample block.xml");
             Assert.True(File.Exists(layout));
@@ -239,6 +245,9 @@ namespace ViewPlex.Tests
                 Assert.Equal(new[] { "strip1_001.jpg", "strip1_002.jpg" },
                     new[] { Path.GetFileName(restored.LeftOrientedImage.Imagename), Path.GetFileName(restored.RightOrientedImage.Imagename) });
                 Assert.Equal(new[] { 0.7, 0.3 }, new[] { restored.LeftBrightness, restored.RightContrast });
+                double x, y, z;
+                second.GetActivePoint().GetPoint(out x, out y, out z);
+                Assert.Equal(new[] { 500560, 5300420, 250.3 }, new[] { x, y, z });
             }
             finally
             {

@@ -3585,15 +3585,16 @@ namespace SelviZa.ViewPlexLib {
 		
         protected void OnActiveViewPortChanged(IViewPort vp)
         {
-            // Each image link is cleared and rebuilt, so it holds only the shared image point and
-            // the new active viewport's manager for that side. vp must be a ViewPort.
+            // Each image link is cleared and rebuilt, so it holds only the new active viewport's
+            // manager for that side and the shared image point, which joins last and so takes that
+            // manager's point. vp must be a ViewPort.
             m_VPLeftPointLink.Clear();
-            m_VPLeftPointLink.AddPoint(m_VPLeftImagePoint);
             m_VPLeftPointLink.AddPoint(vp.GetLeftPointMgr());
+            m_VPLeftPointLink.AddPoint(m_VPLeftImagePoint);
             // ViewPortRight Links
             m_VPRightPointLink.Clear();
-            m_VPRightPointLink.AddPoint(m_VPRightImagePoint);
             m_VPRightPointLink.AddPoint(vp.GetRightPointMgr());
+            m_VPRightPointLink.AddPoint(m_VPRightImagePoint);
             if (((ViewPort)vp).UseZoomLimits)
             {
                 _zoomControlComboBox.SetMinMaxValue(((ViewPort)vp).MinZoom, ((ViewPort)vp).MaxZoom);
