@@ -101,17 +101,6 @@ namespace ViewPlex.Tests
         }
 
         [Fact]
-        public void ThePanelListsTheProjectsPointsSortedByUsageTypeAndId()
-        {
-            Start(s_sample);
-            Assert.Equal(new[] { "101", "102", "103", "104", "201", "202", "301", "302", "303" }, Listed);
-            ListViewItem item = List.Items[8];
-            Assert.Equal(new[] { "303", "Full", "Tie", "", "500620", "5300210", "250.6", "2", "" },
-                item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
-            Assert.Equal("Horizontal", List.Items[3].SubItems[1].Text);
-        }
-
-        [Fact]
         public void DoubleClickMovesToThePointAndTheMenuLoadsItsImages()
         {
             Start(s_sample);
@@ -258,6 +247,8 @@ namespace ViewPlex.Tests
                 + Point(6, "check", "full", "x=\"0\" y=\"0\" z=\"0\"", 1)));
             // 4 has no image point, listed as all points are; 6 has no coordinates.
             Assert.Equal(new[] { "5", "3", "7", "4", "8", "9" }, Listed);
+            Assert.Equal(new[] { "7", "Vertical", "Control", "X", "500500", "5300300", "250", "1", "" },
+                List.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
         }
 
         [Fact]

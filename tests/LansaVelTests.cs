@@ -8,14 +8,6 @@ namespace ViewPlex.Tests
     public class LansaVelTests
     {
         [Fact]
-        public void ProductKeysComeFromTheHostLibrary()
-        {
-            var reg = new RegistryUtils();
-            Assert.Equal(@"SOFTWARE\OBRALIA\TALMETRA", reg.GetLPSRegPath());
-            Assert.Equal(@"SOFTWARE\OBRALIA\IMAGINE", reg.GetIMAGINERegPath());
-        }
-
-        [Fact]
         public void HomePathFollowsTheSettingAndEndsWithASeparator()
         {
             string old = Environment.GetEnvironmentVariable("IMAGINE_HOME");

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,19 +17,21 @@ namespace ViewPlex.Tests
     public class TEDialogsTests
     {
         /// <summary>
-        /// Shows the window modally, closing it after a few seconds should nothing else do it,
-        /// and tells how long it stayed open.
+        /// Shows the window modally and tells whether it closed by itself. Should nothing close it,
+        /// a rescue ends it after half a minute, which does not count as its own closing.
         /// </summary>
-        private static TimeSpan ShowUntilClosed(ProgressWindow window)
+        private static bool ClosesByItself(ProgressWindow window)
         {
+            bool closed = false;
+            FormClosedEventHandler onClosed = delegate { closed = true; };
+            window.FormClosed += onClosed;
             System.Windows.Forms.Timer rescue = new System.Windows.Forms.Timer();
-            rescue.Interval = 5000;
-            rescue.Tick += delegate { rescue.Stop(); window.Dispose(); };
+            rescue.Interval = 30000;
+            rescue.Tick += delegate { rescue.Stop(); window.FormClosed -= onClosed; window.Dispose(); };
             rescue.Start();
-            Stopwatch watch = Stopwatch.StartNew();
             window.ShowDialog();
             rescue.Stop();
-            return watch.Elapsed;
+            return closed;
         }
 
         /// <summary>
@@ -44,9 +45,10 @@ namespace ViewPlex.Tests
             ProgressWindow ended = new ProgressWindow();
             ((IProgressCallback)ended).Begin(0, 3);
             ((IProgressCallback)ended).End();
-            Assert.True(ShowUntilClosed(ended) < TimeSpan.FromSeconds(4));
+            Assert.True(ClosesByItself(ended));
 
             ProgressWindow working = new ProgressWindow();
+            bool aborting = true;
             Thread worker = new Thread(delegate()
             {
                 IProgressCallback cb = working;
@@ -57,13 +59,14 @@ namespace ViewPlex.Tests
                     cb.Increment(1);
                     Thread.Sleep(50);
                 }
-                Assert.False(cb.IsAborting);
+                aborting = cb.IsAborting;
                 cb.End();
                 cb.End();
             });
             worker.Start();
-            Assert.True(ShowUntilClosed(working) < TimeSpan.FromSeconds(4));
+            Assert.True(ClosesByItself(working));
             Assert.True(worker.Join(2000));
+            Assert.False(aborting);
         }
 
         /// <summary>

@@ -285,13 +285,17 @@ namespace ViewPlex.Tests
             Find<Button>(dialog, "m_ButtonOK").PerformClick();
             Assert.Equal(500, ((ITerrainEdit3)Model).EditedPointCountLimit);
 
-            // Stream mode adds a vertex each maximum distance (10) the cursor moves.
+            // Stream mode adds a vertex each maximum distance (10) the cursor moves, and where it
+            // turns by more than the angle (30 degrees); a move under the minimum distance (1) never does.
             ClickIn(edit, "m_EditLineBtn");
             ClickAt(500300, 5300400);
             for (int i = 1; i <= 4; i++)
                 MoveTo(500300 + 12 * i, 5300400);
-            ClickAt(500348, 5300400, MouseButtons.Right);
-            Assert.Contains(Breaklines(false), l => l.Length == 15 && l[12] == 500348);
+            MoveTo(500348, 5300400.5);      // too near, though square to the line
+            MoveTo(500344, 5300404);        // a turn of 135 degrees
+            MoveTo(500342, 5300406);        // straight on
+            ClickAt(500342, 5300406, MouseButtons.Right);
+            Assert.Contains(Breaklines(false), l => l.Length == 18 && l[12] == 500348 && l[15] == 500344 && l[16] == 5300404);
 
             // A click on a line starts its reshape: a vertex is grabbed and moved, then it ends.
             ClickAt(500225, 5300230);

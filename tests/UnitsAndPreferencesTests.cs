@@ -33,11 +33,10 @@ namespace ViewPlex.Tests
         public void CoordinatesAreFormattedInTheirUnitAndTheChosenAngles()
         {
             Assert.Equal(new[] { " 500420.5000", "5300350.2500", "12.3457" }, Format(new LinearUnitStandIn("Meter", 1), AngularUnitPref.DMS, 500420.5, 5300350.25));
-            // Longitude wraps into (-180, 180); the seconds carry into the minutes and degrees.
-            string[] dms = Format(Degree, AngularUnitPref.DMS, 190, -12.51);
-            Assert.Equal(new[] { "-170:00: 0.000000", "-12:30:36.000000" }, new[] { dms[0], dms[1] });
-            Assert.Equal("+010:00: 0.000000", Format(Degree, AngularUnitPref.DMS, 9.99999999, 0)[0]);
-            // Under a degree keeps its sign, and a negative carry goes away from zero.
+            // Longitude wraps into (-180, 180); a positive angle is signed too.
+            string[] dms = Format(Degree, AngularUnitPref.DMS, 190, 12.51);
+            Assert.Equal(new[] { "-170:00: 0.000000", "+12:30:36.000000" }, new[] { dms[0], dms[1] });
+            // Under a degree keeps its sign, and the seconds carry into the minutes and degrees, away from zero.
             Assert.Equal(new[] { "-000:30: 0.000000", "-13:00: 0.000000" }, Format(Degree, AngularUnitPref.DMS, -0.5, -12.99999999).Take(2));
             Assert.Equal("3.1415926536", Format(Degree, AngularUnitPref.Radians, 180, 0)[0]);
             Assert.Equal("90.0000000000", Format(Radian, AngularUnitPref.DecimalDegrees, Math.PI / 2, 0)[0]);

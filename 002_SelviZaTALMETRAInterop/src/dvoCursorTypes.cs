@@ -4,9 +4,9 @@ namespace SelviZa.TALMETRA.Interop
     /// <summary>
     /// Values 0 to 6, with dvoCursorCorrel (7) after them. Each value has three names: the type
     /// library's CT_* name, the dvoCursor* name that the settings page and the preferences use,
-    /// and the Dvo_* name of the older cursor dialog. ToString looks a value up by a binary search
-    /// over the names in declaration order, which lands on the middle one of each three: the
-    /// dvoCursor* name, the one the preferences store and read back.
+    /// and the Dvo_* name of the older cursor dialog. The runtime does not promise which alias
+    /// ToString gives; on Mono, the runtime here, it gives the dvoCursor* name of each value, and the
+    /// stored preferences rely on that name.
     /// </summary>
     public enum dvoCursorTypes
     {

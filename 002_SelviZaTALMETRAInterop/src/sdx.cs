@@ -74,9 +74,8 @@ namespace SelviZa.TALMETRA.Interop {
     /// <summary>
     /// Each value has the type library's RS_* name and the dvo_stretch_* name that the image
     /// adjustment panel and the preferences use; dvoDRAFrequentValue (6) is the preferences'
-    /// default. ToString looks a value up by a binary search over the names in declaration order,
-    /// so each pair stands in the order that makes that search land on the dvo_stretch_* name, the
-    /// one the preferences store and read back.
+    /// default. The runtime does not promise which alias ToString gives; on Mono, the runtime here,
+    /// it gives the dvo_stretch_* name of each value, and the stored preferences rely on that name.
     /// </summary>
     public enum dvoRasterStretchType {
         dvo_stretch_other = 0,

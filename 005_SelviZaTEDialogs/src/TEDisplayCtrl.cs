@@ -1633,7 +1633,7 @@ namespace SelviZa.TEDialogs
 								if (-1 == lastIndex && current.Exists == true)
 									lastIndex = FileNameComboBox.Items.Count - 1;
 
-								if (null == preferred && !readonly_dtm) // ++dtmcounter as long as preferred is not set...
+								if (null == preferred && !readonly_dtm) // counts the editable DTMs, up to and including the preferred one
 									++dtmcounter;
 
 								//Is this the one we want to preload??

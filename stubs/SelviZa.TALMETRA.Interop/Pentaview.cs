@@ -1,6 +1,7 @@
 // Stand-in for the host's type library (SelviZa.TALMETRA.Interop): the interfaces of the stereo display
 // ActiveX control that 001's AxPentaviewCtl wraps, with the members that wrapper forwards. The control itself
-// cannot be created under Mono; nothing here implements them. Compiled into the 002 assembly.
+// cannot be created under Mono; PentaviewCtlClass in PentaviewCtl.cs implements them in its place. Compiled
+// into the 002 assembly.
 namespace SelviZa.TALMETRA.Interop
 {
     public partial interface IPentaviewCtl
