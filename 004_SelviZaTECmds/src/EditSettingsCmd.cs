@@ -37,10 +37,12 @@ namespace SelviZa.TECmds
 		{
 			Form dlg = (Form)sender;
 			dlg.FormClosed -= new FormClosedEventHandler(DialogClosed);
+			if (dlg.DialogResult != DialogResult.OK)
+				return;
 			ITerrainEdit3 edit = Model as ITerrainEdit3;
-			if (dlg.DialogResult == DialogResult.OK && edit != null && settings != null)
+			if (edit != null && settings != null)
 				edit.EditedPointCountLimit = settings.undoLimitPref;
-			if (dlg.DialogResult == DialogResult.OK && editCtrl != null)
+			if (editCtrl != null)
 				editCtrl.TEEditSettings = settings;
 		}
 

@@ -29,9 +29,9 @@ namespace SelviZa.TALMETRA.Interop
             string page = Path.Combine(Path.Combine(Path.Combine(home, "help"), book ?? ""), topic ?? "");
             if (File.Exists(page))
             {
-                ProcessStartInfo opener = new ProcessStartInfo(page);
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    opener = new ProcessStartInfo("xdg-open", "\"" + page + "\"") { UseShellExecute = false };
+                ProcessStartInfo opener = Environment.OSVersion.Platform == PlatformID.Unix
+                    ? new ProcessStartInfo("xdg-open", "\"" + page + "\"") { UseShellExecute = false }
+                    : new ProcessStartInfo(page);
                 try
                 {
                     Process.Start(opener);
