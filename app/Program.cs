@@ -237,9 +237,8 @@ namespace ViewPlexApp
                 geomorphicImp, backup, apply, postEditor, postEditMode, pyramid,
             }).Concat(geomorphicTypes).Concat(operators).Concat(neighbours).ToArray();
             foreach (TECmdBase command in all)
-                command.VPlex = viewPlex;
-            foreach (TECmdBase command in all)
             {
+                command.VPlex = viewPlex;
                 if (command != pyramid)
                     viewPlex.CommandManager.LoadCommandInstance(category, command);
             }

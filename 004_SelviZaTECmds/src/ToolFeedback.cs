@@ -24,28 +24,21 @@ namespace SelviZa.TECmds
 		{
 			if (vplex == null)
 				return;
-			IEnumerator managers = vplex.GetViewPortManagersEnum();
-			while (managers.MoveNext())
+			IEnumerator viewPorts = new ViewPortEnumerator(vplex);
+			while (viewPorts.MoveNext())
 			{
-				IViewPortManager manager = managers.Current as IViewPortManager;
-				if (manager == null)
+				IViewPort viewPort = viewPorts.Current as IViewPort;
+				if (viewPort == null)
 					continue;
-				IEnumerator viewPorts = manager.GetViewPortEnum();
-				while (viewPorts.MoveNext())
+				foreach (object editor in editors)
 				{
-					IViewPort viewPort = viewPorts.Current as IViewPort;
-					if (viewPort == null)
+					IDvoFeedbackObject feedback = editor as IDvoFeedbackObject;
+					if (feedback == null)
 						continue;
-					foreach (object editor in editors)
-					{
-						IDvoFeedbackObject feedback = editor as IDvoFeedbackObject;
-						if (feedback == null)
-							continue;
-						if (add)
-							viewPort.AddFeedback(feedback);
-						else
-							viewPort.RemoveFeedback(feedback);
-					}
+					if (add)
+						viewPort.AddFeedback(feedback);
+					else
+						viewPort.RemoveFeedback(feedback);
 				}
 			}
 		}

@@ -109,10 +109,15 @@ namespace SelviZa.TALMETRA.Interop
             for (int i = 0; i < s_displayDefaults.Length; i += 2)
                 Set("dvo", s_displayDefaults[i], s_displayDefaults[i + 1]);
             LoadDefaults();
-            if (!File.Exists(FilePath))
-                return;
+            if (File.Exists(FilePath))
+                LoadFile(FilePath);
+        }
+
+        /// <summary>Reads a file of the user's format: preferences/category[@name]/pref[@key, @value].</summary>
+        private void LoadFile(string path)
+        {
             var doc = new XmlDocument();
-            doc.Load(FilePath);
+            doc.Load(path);
             foreach (XmlElement category in doc.SelectNodes("/preferences/category"))
                 foreach (XmlElement pref in category.SelectNodes("pref"))
                     Set(category.GetAttribute("name"), pref.GetAttribute("key"), pref.GetAttribute("value"));

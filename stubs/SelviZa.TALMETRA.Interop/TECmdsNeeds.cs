@@ -7,7 +7,6 @@ namespace SelviZa.TALMETRA.Interop
 {
     using System;
     using System.IO;
-    using System.Xml;
 
     public partial class PreferenceStore
     {
@@ -20,13 +19,7 @@ namespace SelviZa.TALMETRA.Interop
             if (!Directory.Exists(folder))
                 return;
             foreach (string file in Directory.GetFiles(folder, "*.xml"))
-            {
-                var doc = new XmlDocument();
-                doc.Load(file);
-                foreach (XmlElement category in doc.SelectNodes("/preferences/category"))
-                    foreach (XmlElement pref in category.SelectNodes("pref"))
-                        Set(category.GetAttribute("name"), pref.GetAttribute("key"), pref.GetAttribute("value"));
-            }
+                LoadFile(file);
         }
     }
 }
