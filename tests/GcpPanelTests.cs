@@ -10,6 +10,7 @@ using SelviZa.TALMETRA.Interop;
 using SelviZa.ViewPlexExtensions.GroundControlPointPanel;
 using SelviZa.ViewPlexLib;
 using Xunit;
+using static ViewPlex.Tests.TestHelpers;
 
 namespace ViewPlex.Tests
 {
@@ -37,19 +38,6 @@ namespace ViewPlex.Tests
             m_viewPlex = ViewPlexApp.Program.Start(new[] { project });
             m_viewPlex.Show();
             m_panel = Find<GcpPanel>(m_viewPlex);
-        }
-
-        private static T Find<T>(Control parent, string name = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         private ListView List

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using SelviZa.TALMETRA.Interop;
 using SelviZa.ViewPlexLib;
 using Xunit;
+using static ViewPlex.Tests.TestHelpers;
 
 namespace ViewPlex.Tests
 {
@@ -58,25 +59,7 @@ namespace ViewPlex.Tests
 
         private T Find<T>(string name = null) where T : Control
         {
-            return Find<T>(m_viewPlex, name);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name))
-                    return (T)c;
-                T found = Find<T>(c, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return TestHelpers.Find<T>(m_viewPlex, name);
         }
 
         /// <summary>Opens a context menu as its owner does and clicks the item on the path.</summary>
@@ -322,7 +305,7 @@ namespace ViewPlex.Tests
             Assert.Equal(3, Field<System.Collections.ArrayList>(overview, "m_Images").Cast<IOrientedImageRef>().Select(i => i.ID).Distinct().Count());
 
             Find<RadioButton>("radioButtonZoomIn").Checked = true;
-            Control map = Find<Control>(overview, "panelMap");
+            Control map = TestHelpers.Find<Control>(overview, "panelMap");
             MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 40, map.Height / 2, 0);
             mouse.Invoke(map, new object[] { click });

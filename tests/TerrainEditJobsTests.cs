@@ -10,6 +10,7 @@ using SelviZa.TEDialogs;
 using NetTopologySuite.Features;
 using NetTopologySuite.IO.Esri;
 using Xunit;
+using static ViewPlex.Tests.TestHelpers;
 using VPlex = SelviZa.ViewPlexLib.ViewPlex;
 
 namespace ViewPlex.Tests
@@ -33,24 +34,7 @@ namespace ViewPlex.Tests
         /// <summary>Starts the program on a copy of the sample project, with the DTM named.</summary>
         private void Start(string dtm)
         {
-            string sample = Path.Combine("..", "..", "..", "stubs", "sample");
-            Directory.CreateDirectory(Path.Combine(m_folder, "images"));
-            foreach (string file in Directory.GetFiles(sample).Concat(Directory.GetFiles(Path.Combine(sample, "images"))))
-                File.Copy(file, Path.Combine(m_folder, file.Substring(sample.Length + 1)), true);
-            m_viewPlex = ViewPlexApp.Program.Start(new[] { Path.Combine(m_folder, "sample-project.xml"), dtm });
-        }
-
-        private static T Find<T>(Control parent, string name = null, string text = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T && (name == null || c.Name == name) && (text == null || c.Text.Replace("&", "") == text))
-                    return (T)c;
-                T found = Find<T>(c, name, text);
-                if (found != null)
-                    return found;
-            }
-            return null;
+            m_viewPlex = ViewPlexApp.Program.Start(new[] { CopyOfSample(m_folder), dtm });
         }
 
         private static void Raise(Control control, string method)

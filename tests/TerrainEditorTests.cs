@@ -7,6 +7,7 @@ using SelviZa.TALMETRA.Interop;
 using SelviZa.TECmds;
 using SelviZa.TEDialogs;
 using Xunit;
+using static ViewPlex.Tests.TestHelpers;
 
 namespace ViewPlex.Tests
 {
@@ -29,11 +30,7 @@ namespace ViewPlex.Tests
         /// <summary>Starts the program on a copy of the sample project and the DTM named.</summary>
         private SelviZa.ViewPlexLib.ViewPlex Start(string dtm)
         {
-            string sample = Path.Combine("..", "..", "..", "stubs", "sample");
-            Directory.CreateDirectory(Path.Combine(m_folder, "images"));
-            foreach (string file in Directory.GetFiles(sample).Concat(Directory.GetFiles(Path.Combine(sample, "images"))))
-                File.Copy(file, Path.Combine(m_folder, file.Substring(sample.Length + 1)));
-            m_viewPlex = ViewPlexApp.Program.Start(new[] { Path.Combine(m_folder, "sample-project.xml"), dtm });
+            m_viewPlex = ViewPlexApp.Program.Start(new[] { CopyOfSample(m_folder), dtm });
             return m_viewPlex;
         }
 
@@ -53,21 +50,15 @@ namespace ViewPlex.Tests
             }
         }
 
-        /// <summary>A control of a panel or dialog by its field.</summary>
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(root);
-        }
-
         /// <summary>A click as the user's: a check box or radio button changes, and Click is raised.</summary>
         private static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        private void ClickIn(TEDisplayCtrl display, string name) { Click(Find<Control>(display, name)); }
+        private void ClickIn(TEDisplayCtrl display, string name) { Click(Field<Control>(display, name)); }
 
-        private void ClickIn(TEEditCtrl edit, string name) { Click(Find<Control>(edit, name)); }
+        private void ClickIn(TEEditCtrl edit, string name) { Click(Field<Control>(edit, name)); }
 
         /// <summary>A left click in the viewport at a ground point, as it reaches the current tool.</summary>
         private void ClickAt(double x, double y, MouseButtons button = MouseButtons.Left)
@@ -143,12 +134,12 @@ namespace ViewPlex.Tests
         {
             Start("dtm.ltf");
             TEDisplayCtrl display = Panel<TEDisplayCtrl>();
-            Assert.Equal(new[] { "dtm.ltf", "dtm.tif" }, Names(Find<ComboBox>(display, "FileNameComboBox")));
-            Assert.Equal(new[] { "dtm.xyz", "dtm.tif" }, Names(Find<ComboBox>(display, "refChoiceList")));
+            Assert.Equal(new[] { "dtm.ltf", "dtm.tif" }, Names(Field<ComboBox>(display, "FileNameComboBox")));
+            Assert.Equal(new[] { "dtm.xyz", "dtm.tif" }, Names(Field<ComboBox>(display, "refChoiceList")));
             Assert.True(m_viewPlex.GetActiveViewPort().IsImagePairLoaded);
             Assert.StartsWith("dtm.ltf - ", m_viewPlex.Text);
-            Assert.False(Find<Button>(display, "LoadButton").Enabled);
-            Assert.True(Find<Button>(display, "refButton").Enabled);
+            Assert.False(Field<Button>(display, "LoadButton").Enabled);
+            Assert.True(Field<Button>(display, "refButton").Enabled);
             TEEditCtrl edit = Panel<TEEditCtrl>();
             Assert.Same(display.ActiveModel, ((TECmdBase)edit.EditPoint).Model);
             Assert.Same(display.ActiveDataset, ((PointTool)edit.EditPoint).Dataset);
@@ -190,8 +181,8 @@ namespace ViewPlex.Tests
                 if (open == null)
                     return;
                 dialog.Stop();
-                Find<NumericUpDown>(open, "m_PointSizeSpinBox").Value = 5;
-                Find<Button>(open, "m_ButtonOK").PerformClick();
+                Field<NumericUpDown>(open, "m_PointSizeSpinBox").Value = 5;
+                Field<Button>(open, "m_ButtonOK").PerformClick();
             };
             dialog.Start();
             ClickIn(display, "SettingsToggleBtn");
@@ -240,8 +231,8 @@ namespace ViewPlex.Tests
             ClickIn(edit, "m_SelectionSettingsBtn");
             TESelectionSettingsDlg dialog = TESelectionSettingsDlg.Instance();
             Assert.True(dialog.Visible);
-            Click(Find<RadioButton>(dialog, "m_BreaklinesRadioButton"));
-            Find<Button>(dialog, "m_ButtonOK").PerformClick();
+            Click(Field<RadioButton>(dialog, "m_BreaklinesRadioButton"));
+            Field<Button>(dialog, "m_ButtonOK").PerformClick();
             ClickIn(edit, "m_SelectElementBtn");
             ClickAt(500225, 5300230);
             Assert.Equal(0, ((ITerrainSelection)Model).SelectedPointCount);
@@ -280,14 +271,14 @@ namespace ViewPlex.Tests
             TEEditCtrl edit = Panel<TEEditCtrl>();
             ClickIn(edit, "m_EditSettingsBtn");
             TEEditSettingsDlg dialog = TEEditSettingsDlg.Instance();
-            Click(Find<CheckBox>(dialog, "m_StreamCheckBox"));
-            Find<TextBox>(dialog, "m_UndoLimitTextBox").Text = "500";
-            Find<NumericUpDown>(dialog, "m_PointFeatureCode").Value = 3;
-            Find<Button>(dialog, "m_ButtonOK").PerformClick();
+            Click(Field<CheckBox>(dialog, "m_StreamCheckBox"));
+            Field<TextBox>(dialog, "m_UndoLimitTextBox").Text = "500";
+            Field<NumericUpDown>(dialog, "m_PointFeatureCode").Value = 3;
+            Field<Button>(dialog, "m_ButtonOK").PerformClick();
             Assert.Equal(500, ((ITerrainEdit3)Model).EditedPointCountLimit);
             // The panel shows the settings chosen.
-            Assert.True(Find<CheckBox>(edit, "StreamModeCheckBox").Checked);
-            Assert.Equal("3", Find<TextBox>(edit, "NewPtFeatureCodeBox").Text);
+            Assert.True(Field<CheckBox>(edit, "StreamModeCheckBox").Checked);
+            Assert.Equal("3", Field<TextBox>(edit, "NewPtFeatureCodeBox").Text);
 
             // Stream mode adds a vertex each maximum distance (10) the cursor moves, and where it
             // turns by more than the angle (30 degrees); a move under the minimum distance (1) never does.

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -29,6 +32,40 @@ namespace ViewPlex.Tests
             {
                 try { Directory.Delete(Folder, true); } catch (IOException) { }
             };
+        }
+    }
+
+    /// <summary>What several test classes use to start the program and find its controls.</summary>
+    internal static class TestHelpers
+    {
+        /// <summary>Copies the sample project with its images into the folder; returns the copy's project file.</summary>
+        public static string CopyOfSample(string folder)
+        {
+            string sample = Path.Combine("..", "..", "..", "stubs", "sample");
+            Directory.CreateDirectory(Path.Combine(folder, "images"));
+            foreach (string file in Directory.GetFiles(sample).Concat(Directory.GetFiles(Path.Combine(sample, "images"))))
+                File.Copy(file, Path.Combine(folder, file.Substring(sample.Length + 1)), true);
+            return Path.Combine(folder, "sample-project.xml");
+        }
+
+        /// <summary>The first control of the type below the parent, with the name and text given.</summary>
+        public static T Find<T>(Control parent, string name = null, string text = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name) && (text == null || c.Text.Replace("&", "") == text))
+                    return (T)c;
+                T found = Find<T>(c, name, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>A private field of the owner, such as a control of a panel or dialog.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
     }
 }
