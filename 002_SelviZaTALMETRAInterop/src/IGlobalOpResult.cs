@@ -13,7 +13,7 @@ namespace SelviZa.TALMETRA.Interop
 	/// </summary>
 	[ComImport]
 	[Guid("2954AA95-FFF9-4043-A162-DF30E8664AF1")]
-	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[TypeLibType(TypeLibTypeFlags.FDual)]
 	public interface IGlobalOpResult
 	{
