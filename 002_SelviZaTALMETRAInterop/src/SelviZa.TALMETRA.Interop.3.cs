@@ -818,11 +818,26 @@ namespace SelviZa.TALMETRA.Interop
         }
 
         /// <summary>
-        /// Only suppresses finalization. Advised helpers and the connection point are released only
-        /// through the remove_ methods.
+        /// Unadvises every remaining helper, releases the connection point and suppresses
+        /// finalization.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int index = 0; (index < cnt); index = (index + 1))
+                    {
+                        ITerrainEditEvents_SinkHelper sinkHelper = ((ITerrainEditEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
     }
