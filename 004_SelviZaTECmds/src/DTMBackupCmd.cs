@@ -87,10 +87,15 @@ namespace SelviZa.TECmds
 
 					try 
 					{
-						// This early return skips restoring the mouse trapper and leaves
-						// bShowingWarning true, which blocks later prompts.
+						// This early return restores the mouse trapper and clears
+						// bShowingWarning, so later prompts can still appear.
 						if(Model == null || SaveCmd == null)
+						{
+							if(activated == true )
+								ViewPlex.ToggleMouseTrapper();
+							bShowingWarning = false;
 							return;
+						}
 						BeginWaitCursor();
 						ViewPlex.CommandManager.DoCommand("Terrain Editor",SaveCmd.Name);
 						TALMETRA.Interop.IEditUndo eUndo = Model as TALMETRA.Interop.IEditUndo;
