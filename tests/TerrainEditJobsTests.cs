@@ -190,6 +190,13 @@ namespace ViewPlex.Tests
             cursor.GetPoint(out x, out y, out z);
             Assert.Equal(Z(Model, 500510, 5300110), z, 3);
             Assert.Equal(post, Z(Model, 500510, 5300140), 3);
+
+            // Turning the tool off saves the height last given to the post, as an edit of its own.
+            cursor.SetPoint(x, y, z + 5);
+            Raise(Find<CheckBox>(panel, "buttonPostEditorCmd"), "OnClick");
+            Assert.Equal(z + 5, Z(Model, 500510, 5300110), 3);
+            ((IEditUndo)Model).Undo();
+            Assert.Equal(z, Z(Model, 500510, 5300110), 3);
         }
 
         /// <summary>

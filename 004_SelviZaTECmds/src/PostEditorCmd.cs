@@ -130,6 +130,9 @@ namespace SelviZa.TECmds
         public override void OnClick(string token)
         {
             //Toggle the state of the tool.
+            // A pending Z change is saved while the tool is still checked, because
+            // CloseCurrentPost does nothing once Checked is false.
+            if (Checked) CloseCurrentPost();
             Checked = !Checked;
             Redraw();
 
@@ -166,10 +169,6 @@ namespace SelviZa.TECmds
             //Turn the tool off.
             else
             {
-                // A pending Z change is saved before the tool is turned off, because
-                // CloseCurrentPost does nothing once Checked is false.
-                CloseCurrentPost();
-
                 //Remove the motion constraint.
                 ((IPointMgr)VPlex.GetActivePoint()).RemoveMotionConstraint((IPointMotionConstraint)m_GridPostConstraint);
                 
