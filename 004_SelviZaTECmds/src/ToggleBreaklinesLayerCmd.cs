@@ -86,10 +86,9 @@ namespace SelviZa.TECmds
 
 							breaklinesLayer.IsRef = isReference;
 							((TALMETRA.ITerrainLayer)newLayer).IsRef = isReference;
-							// A new reference layer starts hidden and a working one starts shown,
-							// and the check mark follows that state.
-							newLayer.Enabled = !isReference;
-							Checked = !isReference;
+							// A new layer starts shown, and the check mark follows that state.
+							newLayer.Enabled = true;
+							Checked = true;
 
 							// add the layer to the current view port
 							viewPort.AddLayer(newLayer, null);
