@@ -30,6 +30,7 @@ namespace SelviZa.TECmds
 				gui.BackColor = System.Drawing.SystemColors.Control;
 				return; 
 			}
+			gui.Enabled = true;
 			gui.ImageIndex = activeImgIndex;
 			gui.Checked = Checked;
 			if( gui.Checked ) 
