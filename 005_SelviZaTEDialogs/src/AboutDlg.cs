@@ -386,12 +386,12 @@ namespace SelviZa.TEDialogs
 				// Any failure to open the file, including a null path, falls back to the default
 				// text.
 				m_VersionLabel.Text = m_DefaultVersion;
-				return;
+				reader = null;
 			}
 			if (reader!=null)
 			{
 				// version string is located in the first line of the file
-				string version_str = reader.ReadLine();
+				string version_str = reader.ReadLine() ?? m_DefaultVersion ?? "";
 				// remove the quotes
 				version_str = version_str.Replace("\"", "");
 				m_VersionLabel.Text = version_str;
@@ -412,7 +412,7 @@ namespace SelviZa.TEDialogs
 			if (reader!=null)
 			{
 				// release date string is located in the first line of the file
-				string date_str = reader.ReadLine();
+				string date_str = reader.ReadLine() ?? m_DefaultReleaseDate ?? "";
 				// remove the quotes
 				m_ReleaseLabel.Text = date_str.Replace("\"", "");
 				// close the file such that it is not permanently locked
