@@ -198,9 +198,9 @@ namespace SelviZa.TEDialogs
 			set 
 			{
 				ILGGMCommand cmd = value;
-				// FindString returns the first item whose display text starts with the string,
+				// FindStringExact returns the first item whose display text equals the string,
 				// ignoring case. It returns -1 when nothing matches, which clears the selection.
-				m_EditOpComboBox.SelectedIndex = m_EditOpComboBox.FindString(cmd.Name);
+				m_EditOpComboBox.SelectedIndex = m_EditOpComboBox.FindStringExact(cmd.Caption);
 			}
 		}
 	
