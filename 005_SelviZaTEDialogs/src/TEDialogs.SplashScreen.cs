@@ -123,9 +123,9 @@ namespace SelviZa.TEDialogs
 		
 		private void TESplashScreen_DoubleClick(object sender, System.EventArgs e)
 		{
-			// A double-click only hides the form. It stays open, so Shutdown can still close it
-			// and end the splash thread.
-			this.Hide();
+			// A double-click only makes the form fully transparent. It stays open and shown, so
+			// Shutdown can still close it and end the splash thread.
+			this.Opacity = 0;
 		}
 
 		#endregion
