@@ -17,12 +17,13 @@ namespace SelviZa.TEDialogs
 		#region member variable
 		System.Threading.Thread	 splash_thread;
 		TESplashScreen splash_screen;
+		ManualResetEvent handle_created = new ManualResetEvent(false);
 		#endregion
 
 		#region construction
 		public SplashScreenController()
 		{
-			// The form is created here, but its handle is created by ShowDialog on the splash
+			// The form is created here, but its handle is created on the splash
 			// thread. Invoke calls made before that handle exists will fail.
 			splash_screen = new TESplashScreen();
 			splash_thread = new Thread(new ThreadStart(this.Show));
@@ -42,7 +43,10 @@ namespace SelviZa.TEDialogs
 		{
 			// A Thread can be started only once, so a second StartUp throws.
 			if(splash_thread != null)
+			{
 				splash_thread.Start();
+				handle_created.WaitOne();
+			}
 		}
 
 		/// <summary>
@@ -80,6 +84,8 @@ namespace SelviZa.TEDialogs
 			{
 				splash_screen.TopMost = true;
 				splash_screen.StartPosition = FormStartPosition.CenterScreen;
+				IntPtr handle = splash_screen.Handle;
+				handle_created.Set();
 				// ShowDialog runs a modal message loop on this thread until the form is closed.
 				splash_screen.ShowDialog();
 			}
