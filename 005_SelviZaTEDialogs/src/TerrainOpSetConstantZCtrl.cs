@@ -395,8 +395,12 @@ namespace SelviZa.TEDialogs
 		private void m_CustomTextBox_TextChanged(object sender, System.EventArgs e)
 		{
 
-			// Empty text is skipped so that clearing the box does not revert it mid-edit.
-			if (m_CustomTextBox.Text != "")
+			// Empty text is skipped so that clearing the box does not revert it mid-edit. Without
+			// the edit panel, so is text holding only a sign or decimal point, which the check
+			// would revert.
+			string decSep = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+			if (m_CustomTextBox.Text != "" && (TEEditCtrl.FindPanel(this) != null
+				|| m_CustomTextBox.Text.Replace(decSep, "").TrimStart('-', '+') != ""))
 			{
 				CheckConstant() ;
 			}
