@@ -219,6 +219,9 @@ namespace SelviZa.TEDialogs
 			{
 				SetOperatorEnabledState(item as ITerrainOperatorCmd, fullres);
 			}
+			ITerrainOperatorCmd selcmd = this.m_EditOpComboBox.SelectedItem as ITerrainOperatorCmd;
+			if (selcmd != null)
+				SetOperatorEnabledState(selcmd, fullres);
 		}
 
 		private void DataUnloadedHandler()
