@@ -115,6 +115,16 @@ namespace ViewPlex.Tests
             // viewports of their own.
             Assert.Equal(managers + 2, Count(m_viewPlex.GetViewPortManagersEnum()));
             Assert.Equal(ViewPort.PortLayout.PortLayoutLeftOnly, ActiveViewPort.ViewMode);
+
+            // The project closed and opened again, the menu lists the point's pairs once.
+            IProject2 project = m_viewPlex.CurrentProject;
+            m_viewPlex.CurrentProject = null;
+            m_viewPlex.CurrentProject = project;
+            Select("201");
+            ContextMenu menu = List.ContextMenu;
+            typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { "strip1_001.jpg / strip1_002.jpg", "strip1_002.jpg / strip1_003.jpg", "-", "Load" },
+                menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "Load IP").MenuItems.Cast<MenuItem>().Select(m => m.Text));
         }
 
         private static int Count(IEnumerator e)

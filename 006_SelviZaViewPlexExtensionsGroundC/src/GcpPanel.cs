@@ -265,6 +265,7 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 
 			if( this.m_ObjectPoints != null )
 				this.m_ObjectPoints.Clear();
+			this.listView1.VirtualListSize = 0;
 
 			// Prevent null exception
 			if( m_talmetraPointList != null && m_talmetraPointList.Count > 0 )
@@ -668,7 +669,7 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 			if (op.Defined == 0)
 				return false;
 			// We usually don't want points that don't appear in images
-			if (op.ImagePointCount == 0 && this.Settings.DisplayFilter != GcpDisplayFilter.AllPoints)
+			if (op.ImagePointCount == 0 && (this.Settings == null || this.Settings.DisplayFilter != GcpDisplayFilter.AllPoints))
 				return false;
 
 			double x, y, z;
@@ -873,10 +874,14 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 		{
 			// Cleared before the lookup, so a failed or empty project leaves an empty list behind.
 			ObjectPoints.Clear();
+			this.listView1.VirtualListSize = 0;
+			this.listView1.VirtualMode = false;
+			this.listView1.Items.Clear();
+			m_talmetraPointList = null;
 			using (new TALMETRAContextActivator())
 			{
 				// Any failure while locating or binding the point list is swallowed.
-				// m_talmetraPointList then keeps whatever it held before.
+				// m_talmetraPointList then stays null.
 				try
 				{
 					IEnumMoniker enumMon = p2.get_MembersByCategory(new Guid(0x0f729ee2, 0x7c5b, 0x4de6, 
@@ -913,7 +918,7 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 				return false; // get out with a "false" and try later
 
 			// Create reference lists for blockfile components of interest
-			InitializeLists();
+			InitializeLists(p2);
 
 			// Update the list
 			UpdateListView();
@@ -947,14 +952,16 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 		/// <summary>
 		/// Builds this.Images and this.ImagePairs
 		/// </summary>
-		private void InitializeLists()
+		private void InitializeLists(IProject2 project)
 		{
-			if (this.Project == null)
+			this.Images.Clear();
+			this.ImagePairs.Clear();
+			if (project == null)
 				return;
 
 			bool bFoundOI = false;
 			bool bFoundIP = false;
-			IEnumGUID pEnum = Project.SupportedCategories;
+			IEnumGUID pEnum = project.SupportedCategories;
 			while (true)
 			{
 				Guid guid;
@@ -978,7 +985,7 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 				}
 				else
 					continue;
-				UCOMIEnumMoniker pMoniker = this.Project.get_MembersByCategory(guid) as UCOMIEnumMoniker;
+				UCOMIEnumMoniker pMoniker = project.get_MembersByCategory(guid) as UCOMIEnumMoniker;
 				if (pMoniker != null)
 				{
 					UCOMIMoniker[] pOut = new UCOMIMoniker[1];
