@@ -354,7 +354,7 @@ namespace SelviZa.ViewPlexLib
             {
                 // The default applies only when the file cannot be opened.
                 m_VersionLabel.Text = m_DefaultVersion;
-                return;
+                sr = null;
             }
             if (sr != null)
             {
