@@ -379,10 +379,10 @@ namespace SelviZa.ViewPlexLib
 			// active and solved stay true.
 			if(ai is IOrthoRef)
 			{
-				string szSource = System.IO.Path.GetFullPath(ai.DisplayString);
+				string szSource = ai.DisplayString;
 				
 				if(szSource.Length>0)
-					online = System.IO.File.Exists(szSource);
+					online = System.IO.File.Exists(System.IO.Path.GetFullPath(szSource));
                 // tolerate missing inactive and solved icon for orthos.
 				return online;
 			}
