@@ -455,6 +455,8 @@ namespace SelviZa.ViewPlexLib
         private void UpdateThumbWheelValues()
         {
             ViewPort vp = (ViewPort)m_parent.GetActiveViewPort();
+            if (vp == null)
+                return;
             double currentBrightness = 0;
             double currentContrast = 0;
             if (m_ApplyToSide == EnumSide.left)
@@ -562,14 +564,16 @@ namespace SelviZa.ViewPlexLib
             this.localDRARadio.Enabled = enabled;
             this.SetDRADefaultBtn.Enabled = enabled;
             this.comboBoxDraMethod.Enabled = enabled;
-            // lockDRA_CheckedChanged does not test _disableUpdate, so a change of Checked here
-            // also calls LockDRA on every selected viewport.
+            // _disableUpdate keeps lockDRA_CheckedChanged from calling LockDRA on every selected
+            // viewport when Checked changes here.
+            _disableUpdate = true;
             lockDRA.Enabled = false;
             lockDRA.Checked = viewPort.IsLockDRA();
 
-            // This runs while _disableUpdate is still false, so an index change here lets the
-            // combo handler set this stretch type on every selected viewport.
+            // With _disableUpdate set, an index change here does not let the combo handler set
+            // this stretch type on every selected viewport.
             SelectedStretchType = viewPort.RasterStretchType;
+            _disableUpdate = false;
 
             if (enabled)
             {
@@ -978,6 +982,9 @@ namespace SelviZa.ViewPlexLib
             lockDRA.BackColor = lockDRA.Checked ? Color.Azure : SystemColors.Control;
             // Image 6 is the locked icon and image 5 the unlocked one, as named in imageList1.
             lockDRA.ImageIndex = lockDRA.Checked ? 6 : 5;
+
+            if (_disableUpdate)
+                return;
 
             foreach (ViewPort vp in vps)
             {
