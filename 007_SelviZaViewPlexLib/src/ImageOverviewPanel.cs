@@ -146,6 +146,9 @@ namespace SelviZa.ViewPlexLib
 		private void m_Parent_ProjectUnloaded ( object sender, IProject2 pj )
 		{
 			m_Project = null ;
+			m_Images.Clear ( ) ;
+			m_Extent.Clear ( ) ;
+			this.Refresh ( ) ;
 		}
 		protected void AssetListViewPanel_AssetAdded(IAssetInfo parent, IAssetInfo new_chld, IEnumGUID cats)
 		{
