@@ -1141,7 +1141,7 @@ namespace SelviZa.ViewPlexLib
 
         private void ActivateWithCurrentState()
         {
-            ViewPort viewport = this.m_parent.GetActiveViewPort() as ViewPort;
+            ViewPort viewport = this.m_autoPanner.viewport as ViewPort;
             // Rebuilds the pan line for the active viewport from the current image selection and
             // pattern; a change to either takes effect only through here. The auto panner is
             // enabled last, after the points and increment are in place.
@@ -1225,7 +1225,8 @@ namespace SelviZa.ViewPlexLib
                 }
                 else
                 {
-                    m_autoPanner.pause_resume();
+                    if(m_autoPanner.started)
+                        m_autoPanner.pause_resume();
                     m_autoPanner.enabled = false;
                     if(m_autoPanner.viewport != null)
                     {
