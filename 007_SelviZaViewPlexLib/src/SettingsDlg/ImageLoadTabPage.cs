@@ -274,20 +274,20 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
             switch( m_Preferences.imageLoad )
             {
                 case ImageLoadPref.LoadDefaultAlways :
-                    LoadDefaultRB.Select();
+                    LoadDefaultRB.Checked = true;
                     break;
                 case ImageLoadPref.LoadCurrentAlways :
-                    LoadCurrentRB.Select();
+                    LoadCurrentRB.Checked = true;
                     break;
                 // Select the outer button before the inner one so the sub-option is chosen under
                 // an active "load current if" choice.
                 case ImageLoadPref.LoadCurrentIfInOverlap :
-                    LoadCurrIfRB.Select();
-                    IfInOverlapRB.Select();
+                    LoadCurrIfRB.Checked = true;
+                    IfInOverlapRB.Checked = true;
                     break;
                 case ImageLoadPref.LoadCurrentIfInLR :
-                    LoadCurrIfRB.Select();
-                    IfInLRRB.Select();
+                    LoadCurrIfRB.Checked = true;
+                    IfInLRRB.Checked = true;
                     break;
             }
             checkBoxReloadFromPrevState.Checked = m_Preferences.doWarmRestart;
