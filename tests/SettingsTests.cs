@@ -125,6 +125,7 @@ namespace ViewPlex.Tests
             viewPlex.AddSettingsTabPage(hostPage);
             Action check = null;
             List<Type> pages = new List<Type>();
+            bool again = false;
             viewPlex.SettingsDialogShowing += (sender, settings) => check = Driving((Form)settings, dlg =>
             {
                 for (int i = 0; i < settings.NumTabPages; i++)
@@ -135,6 +136,12 @@ namespace ViewPlex.Tests
                     container.SelectTabPage(type);
                     return settings.GetTabPage(pages.IndexOf(type)).Control;
                 };
+                if (again)
+                {
+                    Assert.Equal("29", Find<NumericUpDown>(select(typeof(ImagePairCriteriaTabPage)), "Thresh").Text);
+                    return;
+                }
+                Find<NumericUpDown>(select(typeof(ImagePairCriteriaTabPage)), "Thresh").Text = "29";
                 Control page = select(typeof(CursorStyleTabPage));
                 Find<RadioButton>(page, "XRadioButton").Checked = true;
                 Find<NumericUpDown>(page, "sizeUpDn").Value = 30;
@@ -167,6 +174,11 @@ namespace ViewPlex.Tests
             StatusBarPanel horizontal = StatusBar(viewPlex).Panels[0];
             Until(() => horizontal.Text.Contains("+47:51:23"));
             Assert.Equal("Geographic (WGS 84)   Lon: +009:00:22.680000   Lat: +47:51:23.040000   DMS", horizontal.Text);
+
+            // Opened again, the pairing page shows the overlap chosen, which is kept as a fraction.
+            again = true;
+            Item(viewPlex.Menu, "Settings").PerformClick();
+            check();
         }
 
         [Fact]

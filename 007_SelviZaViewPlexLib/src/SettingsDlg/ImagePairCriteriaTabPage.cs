@@ -343,11 +343,11 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
                                 try
                                 {
                                         // The preference holds a fraction and the page shows a
-                                        // percent. The product is truncated, not rounded: 0.755
-                                        // gives 75.5, shown as 75. The result is always a whole
-                                        // number, so the int.Parse in Thresh_TextChanged accepts
-                                        // its text.
-                                        m_Current.OverlapPercent = (int)(ap.get_Number(m_PrefCat, "image_pair_overlap")*100.0);
+                                        // percent. The product is rounded to the nearest whole
+                                        // number, so 0.29 reads back as 29. The result is always
+                                        // a whole number, so the int.Parse in Thresh_TextChanged
+                                        // accepts its text.
+                                        m_Current.OverlapPercent = (int)Math.Round(ap.get_Number(m_PrefCat, "image_pair_overlap")*100.0);
                                 }
                                 catch
                                 {
