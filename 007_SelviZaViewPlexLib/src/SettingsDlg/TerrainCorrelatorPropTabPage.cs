@@ -357,7 +357,7 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
 			{
 				// Inverse of the square used in SetElevSrcFromParams: 76 meters gives 0.25, root
 				// 0.5, slope 50. A range below the 1 m minimum sets the slider to 0.
-				Slope = (int)(100.0 * System.Math.Sqrt(temp) + 0.5);
+				Slope = (int)(100.0 * System.Math.Sqrt(System.Math.Min(temp, 1.0)) + 0.5);
 			}
 
 			temp = (double)(cws - ActualContrastMin) / (double)(ActualContrastMax - ActualContrastMin) ; 
@@ -369,7 +369,7 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
 			{
 				// Window 7 gives 0.25, so contrast is 100 * (1 - 0.5) = 50, matching the forward
 				// example. A window below 3 sets the maximum contrast.
-				Contrast = (int)(100.0 * (1.0 - System.Math.Sqrt(temp)) + 0.5);
+				Contrast = (int)(100.0 * (1.0 - System.Math.Sqrt(System.Math.Min(temp, 1.0))) + 0.5);
 			}
 			
 		}	// GetParamsFromElevSrc
