@@ -229,13 +229,13 @@ namespace SelviZa.ViewPlexLib.SettingsDlg
             switch (this.m_Preferences.angularDisplayUnits)
             {
                 case AngularUnitPref.DMS:
-                    this.DMSRadio.Select();
+                    this.DMSRadio.Checked = true;
                     break;
                 case AngularUnitPref.DecimalDegrees:
-                    this.DDRadio.Select();
+                    this.DDRadio.Checked = true;
                     break;
                 case AngularUnitPref.Radians:
-                    this.radRadio.Select();
+                    this.radRadio.Checked = true;
                     break;
             }
         }   // Set
