@@ -136,7 +136,7 @@ namespace SelviZa.ViewPlexLib
 
 		[Category("Progress")]
 		[Description("Display the progress meter")]
-		[DefaultValue(typeof(bool), "False")]
+		[DefaultValue(typeof(bool), "True")]
 		public bool ShowProgress
 		{
 			get { return m_ShowProgress; }
@@ -823,7 +823,7 @@ namespace SelviZa.ViewPlexLib
 
 			int px;
 			// A larger NotchSpacing gives a larger angle step and so fewer notches.
-			double delta = ((m_NotchSpacing) * Math.PI) / m_Background.Width;
+			double delta = (Math.Abs(m_NotchSpacing) * Math.PI) / m_Background.Width;
 			for (double rad = 0; rad < Math.PI; rad += delta)
 			{
 				// Notches are placed by projecting angles over 0..π onto the width, so they bunch
@@ -858,7 +858,7 @@ namespace SelviZa.ViewPlexLib
 			int midY = (int)(m_Background.Height / 2);
 
 			int py;
-			double delta = ((m_NotchSpacing) * Math.PI) / m_Background.Height;
+			double delta = (Math.Abs(m_NotchSpacing) * Math.PI) / m_Background.Height;
 			for (double rad = 0; rad < Math.PI; rad += delta)
 			{
 				// The angle is measured from the bottom of the wheel rectangle, so angle 0 lies at
