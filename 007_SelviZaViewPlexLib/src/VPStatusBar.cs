@@ -37,7 +37,7 @@ namespace SelviZa.ViewPlexLib
 		private AsyncFormatter					m_Formatter;
 		private System.Threading.Thread			m_FormatterThread;
 
-		bool m_timerElapsed;
+		bool m_timerElapsed = true;
 		System.Timers.Timer updateDelayTimer;
 
 		// progress display
@@ -232,9 +232,13 @@ namespace SelviZa.ViewPlexLib
 			m_Formatter.Z = z;
 			m_Formatter.IsDirty = true;
 
-			// m_timerElapsed is never set back to false in this class, so once the timer has
-			// fired, every later move restarts it.
-			if (m_timerElapsed) updateDelayTimer.Start();
+			// m_timerElapsed is cleared when the timer starts and set again when it fires, so
+			// moves during a pending run do not restart it.
+			if (m_timerElapsed)
+			{
+				m_timerElapsed = false;
+				updateDelayTimer.Start();
+			}
 		}
 
 
