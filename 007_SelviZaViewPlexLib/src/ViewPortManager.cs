@@ -677,13 +677,14 @@ namespace SelviZa.ViewPlexLib
 
             IViewPort _activeVP = parent.GetActiveViewPort();
 
-            // If the active viewport was here, the first listed manager is asked to select its
-            // first viewport. When that manager is this one, its list is already empty and the
-            // call only invalidates.
+            // If the active viewport was here, the first listed manager other than this one is
+            // asked to select its first viewport.
             if (_activeVP == null)
             {
                 foreach (IViewPortManager item in parent.m_ViewPortManagers)
                 {
+                    if (System.Object.ReferenceEquals(item, this))
+                        continue;
                     item.SetCurrentViewPort(0);
                     break;
                 }
