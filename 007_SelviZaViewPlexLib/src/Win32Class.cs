@@ -137,8 +137,16 @@ public partial class Win32Class
     /// </summary>
     /// <param name="hwnd">Handle to the window whose data is to be retrieved.</param>
     /// <param name="nIndex">Zero-based offset to the value that is to be retrieved.</param>
-    [DllImport("user32.dll", EntryPoint = "GetWindowLongW" )]
-    public static extern IntPtr GetWindowLongPtr(
+    public static IntPtr GetWindowLongPtr(
         IntPtr hwnd,
-        int nIndex);
+        int nIndex)
+    {
+        return IntPtr.Size == 8 ? GetWindowLongPtr64(hwnd, nIndex) : GetWindowLong32(hwnd, nIndex);
+    }
+
+    [DllImport("user32.dll", EntryPoint = "GetWindowLongW" )]
+    private static extern IntPtr GetWindowLong32(IntPtr hwnd, int nIndex);
+
+    [DllImport("user32.dll", EntryPoint = "GetWindowLongPtrW" )]
+    private static extern IntPtr GetWindowLongPtr64(IntPtr hwnd, int nIndex);
 }
