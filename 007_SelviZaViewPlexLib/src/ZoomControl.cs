@@ -66,10 +66,12 @@ namespace SelviZa.ViewPlexLib
     private System.Windows.Forms.Label DisplayText;
     private System.Windows.Forms.ContextMenu contextMenu1;
     /// <summary>
-    /// Zoom factors in the same order as the name tables; ValueMenuItem_Click and SetCurrent use a
-    /// menu index directly as an index here.
+    /// Zoom factors in the same order as the name tables; SetCurrent maps a menu index to an index
+    /// here by adding m_FactorOffset.
     /// </summary>
     private double[] m_Factors;
+    private int m_FactorOffset;
+    private int m_ValueItemCount;
 
     #endregion
     #region Event mechanisms
@@ -317,7 +319,7 @@ namespace SelviZa.ViewPlexLib
     /// </summary>
     protected  void ValueMenuItem_Click(object sender, System.EventArgs e) {
       MenuItem item = sender as MenuItem;
-      // item.Index is the position in DropdownMenu, used as an index into m_Factors.
+      // item.Index is the position in DropdownMenu; SetCurrent maps it into m_Factors.
       SetCurrent(item.Index);
 
       OnZoomFactorChanged();
@@ -420,14 +422,18 @@ namespace SelviZa.ViewPlexLib
       }
 
       // Add display mode-specific names
+      m_ValueItemCount = 0;
       for(i = 0; i < namesCurrent.Count; i++) {         // Index in the "names" containers, index in "factor" table
         // Presets outside the min/max range are left out of the menu.
         if(m_Factors[i] < m_MinValue || m_Factors[i] > m_MaxValue) {
           continue;
         }
 
+        if(m_ValueItemCount == 0) {
+          m_FactorOffset = i;
+        }
         MenuItem menuItem = new MenuItem(namesCurrent[i]);
-        DropdownMenu.MenuItems.Add(i, menuItem);
+        DropdownMenu.MenuItems.Add(m_ValueItemCount++, menuItem);
 
         // Add handler to menu item
         menuItem.Click += new System.EventHandler(this.ValueMenuItem_Click);
@@ -446,7 +452,7 @@ namespace SelviZa.ViewPlexLib
       m_CurrentIndex = index;
       // A matched value is stored as the exact table factor, and the text comes from the menu item
       // rather than from formatting.
-      m_CurrentValue = m_Factors[index];
+      m_CurrentValue = m_Factors[index + m_FactorOffset];
     }
 
     /// <summary>
@@ -458,8 +464,11 @@ namespace SelviZa.ViewPlexLib
         // Absolute tolerance of 1e-5, far below the gap of about 0.001 between the two smallest
         // factors, so at most one preset matches.
         if(Math.Abs(val - m_Factors[i]) < 0.00001) {
-          SetCurrent(i);
-          return;
+          if(i >= m_FactorOffset && i - m_FactorOffset < m_ValueItemCount) {
+            SetCurrent(i - m_FactorOffset);
+            return;
+          }
+          break;
         }
       }
 
