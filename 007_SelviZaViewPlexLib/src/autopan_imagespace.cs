@@ -371,7 +371,7 @@ namespace SelviZa.ViewPlexLib
                     // zoom 4 gives 4.
                     double incr = Math.Max(value, 2);
                     // convert display uint to image uint
-                    double imgincr = incr / m_viewport.Zoom;
+                    double imgincr = (m_viewport != null) ? incr / m_viewport.Zoom : incr;
                     m_panLine.densificationIncrement = imgincr;
                     m_increment = incr;
                 }
