@@ -407,8 +407,9 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetLeftPointMgr();
-            // Adding without first removing from this manager means pressing the same mode twice
-            // attaches the handler twice.
+            // Removing from this manager first keeps a repeated press from attaching the handler
+            // twice.
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;
 			
 
@@ -431,6 +432,7 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetRightPointMgr();
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;
 			
         }
@@ -483,6 +485,7 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetLeftPointMgr();
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;
         }
 
@@ -501,6 +504,7 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetLeftPointMgr();
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;					
         }
 
@@ -519,6 +523,7 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetRightPointMgr();
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;			
         }
 
@@ -548,6 +553,7 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetRightPointMgr();
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;		
         }
 
@@ -566,6 +572,7 @@ namespace SelviZa.ViewPlexLib
             {
             }
             ptmgr = v_vport.GetRightPointMgr();
+            ptmgr.PointMovedEvent -= updateHandler;
             ptmgr.PointMovedEvent += updateHandler;					
         }
 
@@ -631,9 +638,11 @@ namespace SelviZa.ViewPlexLib
                 TALMETRA.Interop.IVirtualDensifiedPointCollection2D points = new TALMETRA.Interop.VirtualDensifiedPointCollection2DClass();
                 points.originalCollection = densifyPolyline;
                 // The step is given in screen units and divided by Zoom to get image units.
-                // Example: text 10 at zoom 2 gives 5. Parse throws on empty or non-numeric text.
-                points.densificationIncrement =
-                    ((double)(System.Double.Parse(this.PanIncrementText.Text))) / vport.Zoom;
+                // Example: text 10 at zoom 2 gives 5. Empty or non-numeric text ends the pan.
+                double increment;
+                if (!System.Double.TryParse(this.PanIncrementText.Text, out increment))
+                    return;
+                points.densificationIncrement = increment / vport.Zoom;
                 bool end = false;
                 // The current point is set before Next is called, so the first point is always
                 // visited. The loop stops when Next returns true.
