@@ -153,8 +153,14 @@ namespace ViewPlex.Tests
             ClickIn(display, "refButton");
             Assert.NotNull(display.ReferenceModel);
             Assert.StartsWith("dtm.ltf : dtm.xyz - ", m_viewPlex.Text);
-            ClickIn(display, "refPointCheckBox");
+            // The preferences show the reference points and not its mesh: the points come with the
+            // reference, a click hides them, and the first click on the mesh shows it.
             Assert.Contains(Layers(), l => l is ITerrainPointsLayer && ((ITerrainLayer)l).IsRef && l.Enabled);
+            ClickIn(display, "refPointCheckBox");
+            Assert.DoesNotContain(Layers(), l => l is ITerrainPointsLayer && ((ITerrainLayer)l).IsRef && l.Enabled);
+            ClickIn(display, "refMeshCheckBox");
+            Assert.Contains(Layers(), l => l is ITerrainTrianglesLayer && ((ITerrainLayer)l).IsRef && l.Enabled);
+            Assert.True(Field<CheckBox>(display, "refMeshCheckBox").Checked);
             ClickIn(display, "refCloseButton");
             Assert.Null(display.ReferenceModel);
             Assert.DoesNotContain(Layers(), l => l is ITerrainLayer && ((ITerrainLayer)l).IsRef);

@@ -103,10 +103,10 @@ namespace SelviZa.TECmds
 
 							contourLayer.IsRef = isReference;
 							((TALMETRA.ITerrainLayer)newLayer).IsRef = isReference;
-							// A new reference contours layer starts hidden and a working one
-							// starts shown, and the check mark follows that state.
-							newLayer.Enabled = !isReference;
-							Checked = !isReference;
+							// A new contours layer starts shown, and the check mark follows that
+							// state.
+							newLayer.Enabled = true;
+							Checked = true;
 
 							// add the layer to the current view port
 							viewPort.AddLayer(newLayer, null);

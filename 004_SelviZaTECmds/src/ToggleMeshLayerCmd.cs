@@ -86,10 +86,10 @@ namespace SelviZa.TECmds
 							triangleLayer.LineStyle = (TALMETRA.TERRAIN_LINE_STYLE)RenderingSettings.Mesh_LineStyle;
 							triangleLayer.LineWeight = RenderingSettings.Mesh_LineWeight;
 
-							// A newly created reference triangles layer starts hidden and a
-							// working one starts shown, and the check mark follows that state.
-							newLayer.Enabled = !isReference;
-							Checked = !isReference;
+							// A newly created triangles layer starts shown, and the check mark
+							// follows that state.
+							newLayer.Enabled = true;
+							Checked = true;
 							triangleLayer.IsRef = isReference;
 							((TALMETRA.ITerrainLayer)newLayer).IsRef = isReference;
 

@@ -100,10 +100,10 @@ namespace SelviZa.TECmds
 
 							((TALMETRA.ITerrainLayer)newLayer).IsRef = isReference;
 							pointsLayer.IsRef = isReference;
-							// A newly created reference layer starts hidden and a working layer
-							// starts shown, and the check mark follows that state.
-							newLayer.Enabled = !isReference;
-							Checked = !isReference;
+							// A newly created layer starts shown, and the check mark follows that
+							// state.
+							newLayer.Enabled = true;
+							Checked = true;
 
 							// add the layer to the current view port
 							viewPort.AddLayer(newLayer, null);
