@@ -53,23 +53,23 @@ namespace SelviZa.ViewPlexLib
 			switch (m_pref)
 			{
 				case ImageLoadPref.LoadDefaultAlways:
-					LoadDefaultRB.Select();
+					LoadDefaultRB.Checked = true;
 					break;
 
 				case ImageLoadPref.LoadCurrentAlways:
-					LoadCurrentRB.Select();
+					LoadCurrentRB.Checked = true;
 					break;
 
 				case ImageLoadPref.LoadCurrentIfInOverlap:
 					// Order matters: LoadCurrIfRB's handler may pick the overlap option by
 					// default, and the next line then overrides it.
-					LoadCurrIfRB.Select();
-					IfInOverlapRB.Select();
+					LoadCurrIfRB.Checked = true;
+					IfInOverlapRB.Checked = true;
 					break;
 
 				case ImageLoadPref.LoadCurrentIfInLR:
-					LoadCurrIfRB.Select();
-					IfInLRRB.Select();
+					LoadCurrIfRB.Checked = true;
+					IfInLRRB.Checked = true;
 					break;
 
 				// Unknown values leave the buttons as the designer set them.
