@@ -12,6 +12,25 @@ namespace SelviZa.TALMETRA.Interop
     {
         #region IDisposable Members
         /// <summary>
+        /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+        /// through reflection.
+        /// </summary>
+        ~IDeviceManagerEvents_EventProvider()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (IDeviceManagerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs Finalize on this object through reflection, then suppresses finalization so the
         /// garbage collector does not run it a second time.
         /// </summary>

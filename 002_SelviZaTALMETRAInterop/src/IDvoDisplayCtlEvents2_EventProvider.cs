@@ -1300,6 +1300,25 @@ namespace SelviZa.TALMETRA.Interop
         }
 
         /// <summary>
+        /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+        /// through reflection.
+        /// </summary>
+        ~IDvoDisplayCtlEvents2_EventProvider()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (IDvoDisplayCtlEvents2_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the finalizer logic once on demand rather than waiting for collection.
         /// </summary>
         public void Dispose()

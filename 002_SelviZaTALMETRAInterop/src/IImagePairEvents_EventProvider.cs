@@ -96,6 +96,25 @@ namespace SelviZa.TALMETRA.Interop
         }
       }
 
+            /// <summary>
+            /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+            /// through reflection.
+            /// </summary>
+            ~IImagePairEvents_EventProvider()
+            {
+                lock (this)
+                {
+                    if (m_ConnectionPoint != null)
+                    {
+                        foreach (IImagePairEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+
             public void Dispose()
             {
                 GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);

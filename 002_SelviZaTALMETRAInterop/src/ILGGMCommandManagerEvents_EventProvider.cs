@@ -310,6 +310,25 @@ namespace SelviZa.TALMETRA.Interop
         }
       }
 
+            /// <summary>
+            /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+            /// through reflection.
+            /// </summary>
+            ~ILGGMCommandManagerEvents_EventProvider()
+            {
+                lock (this)
+                {
+                    if (m_ConnectionPoint != null)
+                    {
+                        foreach (ILGGMCommandManagerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+
             public void Dispose()
             {
                 // Suppressing finalization after the explicit call keeps the finalizer from

@@ -12,6 +12,25 @@ namespace SelviZa.TALMETRA.Interop
     {
         #region IDisposable Members
         /// <summary>
+        /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+        /// through reflection.
+        /// </summary>
+        ~IMotionDevice3DEvents_EventProvider()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (IMotionDevice3DEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs Finalize through reflection, then suppresses finalization so it does not run a
         /// second time.
         /// </summary>

@@ -166,6 +166,25 @@ namespace SelviZa.TALMETRA.Interop
         }
       }
 
+            /// <summary>
+            /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+            /// through reflection.
+            /// </summary>
+            ~IProgressEvents_EventProvider()
+            {
+                lock (this)
+                {
+                    if (m_ConnectionPoint != null)
+                    {
+                        foreach (IProgressEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+
             public void Dispose()
             {
                 // Suppressing finalization after this explicit call keeps the finalizer from

@@ -102,6 +102,25 @@ namespace SelviZa.TALMETRA.Interop
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) ConnectionPointContainer;
 		}
 		/// <summary>
+		/// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+		/// through reflection.
+		/// </summary>
+		~_IDvoLayerEvents_EventProvider()
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (_IDvoLayerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+		}
+
+		/// <summary>
 		/// Runs the Finalize logic now and suppresses the finalizer so it does not run a second
 		/// time.
 		/// </summary>
@@ -303,6 +322,25 @@ namespace SelviZa.TALMETRA.Interop
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) ConnectionPointContainer;
 		}
+		/// <summary>
+		/// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+		/// through reflection.
+		/// </summary>
+		~IAssetEvents_EventProvider()
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (IAssetEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+		}
+
 		/// <summary>
 		/// Runs the Finalize logic now and keeps the finalizer from repeating it.
 		/// </summary>
@@ -662,6 +700,25 @@ namespace SelviZa.TALMETRA.Interop
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) ConnectionPointContainer;
 		}
+		/// <summary>
+		/// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+		/// through reflection.
+		/// </summary>
+		~_IApmEvents_EventProvider()
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (_IApmEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+		}
+
 		/// <summary>
 		/// Runs the Finalize logic now and keeps the finalizer from repeating it.
 		/// </summary>

@@ -192,6 +192,25 @@ namespace SelviZa.TALMETRA.Interop
 			m_ConnectionPointContainer = (IConnectionPointContainer)objConnectionPointCont;			
 		}
 
+        /// <summary>
+        /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+        /// through reflection.
+        /// </summary>
+        ~IDockableWinCtlEvents_EventProvider()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (IDockableWinCtlEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
         public void Dispose()
         {
             GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
@@ -430,6 +449,25 @@ namespace SelviZa.TALMETRA.Interop
 		{
 			m_ConnectionPointContainer = (IConnectionPointContainer)objConnectionPointCont;			
 		}
+
+        /// <summary>
+        /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+        /// through reflection.
+        /// </summary>
+        ~IERasterError_EventProvider()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (IERasterError_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+        }
 
         public void Dispose()
         {

@@ -182,6 +182,25 @@ namespace SelviZa.TALMETRA.Interop
     {
       m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objectPtr;
     }
+    /// <summary>
+    /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+    /// through reflection.
+    /// </summary>
+    ~INumberCtlEvents_EventProvider()
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint != null)
+        {
+          foreach (INumberCtlEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
+    }
+
     public void Dispose()
     {
       // Finalize is found by reflection as a non-public instance method and run directly.
@@ -472,6 +491,25 @@ namespace SelviZa.TALMETRA.Interop
     {
       m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objectPtr;
     }
+    /// <summary>
+    /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+    /// through reflection.
+    /// </summary>
+    ~IERasterStatus_EventProvider()
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint != null)
+        {
+          foreach (IERasterStatus_SinkHelper sinkHelper in m_aEventSinkHelpers)
+            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
+    }
+
     public void Dispose()
     {
       // As in the other providers, Finalize is run once here and then suppressed.
@@ -573,6 +611,25 @@ namespace SelviZa.TALMETRA.Interop
     {
       m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objectPtr;
     }
+    /// <summary>
+    /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+    /// through reflection.
+    /// </summary>
+    ~IThumbWheelCtlEvents_EventProvider()
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint != null)
+        {
+          foreach (IThumbWheelCtlEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
+    }
+
     public void Dispose()
     {
       GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
@@ -674,6 +731,25 @@ namespace SelviZa.TALMETRA.Interop
     {
       m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objectPtr;
     }
+    /// <summary>
+    /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+    /// through reflection.
+    /// </summary>
+    ~IEventManagerEvents_EventProvider()
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint != null)
+        {
+          foreach (IEventManagerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
+    }
+
     public void Dispose()
     {
       GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
@@ -775,6 +851,25 @@ namespace SelviZa.TALMETRA.Interop
       // The cast here fails at construction if the object is not a connection point container.
       m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objectPtr;
     }
+    /// <summary>
+    /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+    /// through reflection.
+    /// </summary>
+    ~IColorCtlEvents_EventProvider()
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint != null)
+        {
+          foreach (IColorCtlEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
+    }
+
     public void Dispose()
     {
       GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);

@@ -202,6 +202,25 @@ namespace SelviZa.TALMETRA.Interop{
 		   m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objSource;
 	   }
 
+	   /// <summary>
+	   /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+	   /// through reflection.
+	   /// </summary>
+	   ~ITerrainSelectionEvents_EventProvider()
+	   {
+		   lock (this)
+		   {
+			   if (m_ConnectionPoint != null)
+			   {
+				   foreach (ITerrainSelectionEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+					   m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+				   System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				   m_ConnectionPoint = null;
+				   m_aEventSinkHelpers = null;
+			   }
+		   }
+	   }
+
 	   public void Dispose()
 	   {
 		   GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
@@ -320,6 +339,25 @@ namespace SelviZa.TALMETRA.Interop{
 		   m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objSource;
 	   }
 
+	   /// <summary>
+	   /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+	   /// through reflection.
+	   /// </summary>
+	   ~ISysMouseTrapperEvents_EventProvider()
+	   {
+		   lock (this)
+		   {
+			   if (m_ConnectionPoint != null)
+			   {
+				   foreach (ISysMouseTrapperEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+					   m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+				   System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				   m_ConnectionPoint = null;
+				   m_aEventSinkHelpers = null;
+			   }
+		   }
+	   }
+
 	   public void Dispose()
 	   {
 		   GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
@@ -433,6 +471,25 @@ namespace SelviZa.TALMETRA.Interop{
 	   public ILGGMPointMovedEvent_EventProvider(Object objSource)
 	   {
 		   m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objSource;
+	   }
+
+	   /// <summary>
+	   /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+	   /// through reflection.
+	   /// </summary>
+	   ~ILGGMPointMovedEvent_EventProvider()
+	   {
+		   lock (this)
+		   {
+			   if (m_ConnectionPoint != null)
+			   {
+				   foreach (ILGGMPointMovedEvent_SinkHelper sinkHelper in m_aEventSinkHelpers)
+					   m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+				   System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				   m_ConnectionPoint = null;
+				   m_aEventSinkHelpers = null;
+			   }
+		   }
 	   }
 
 	   public void Dispose()
@@ -824,6 +881,25 @@ namespace SelviZa.TALMETRA.Interop{
 		   // The cast throws if the source is not a connection point container. Nothing is advised
 		   // until the first add.
 		   m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) objSource;
+	   }
+
+	   /// <summary>
+	   /// Unadvises every remaining sink helper and releases the connection point; Dispose runs it
+	   /// through reflection.
+	   /// </summary>
+	   ~IGDOEditorEvents_EventProvider()
+	   {
+		   lock (this)
+		   {
+			   if (m_ConnectionPoint != null)
+			   {
+				   foreach (IGDOEditorEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+					   m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+				   System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				   m_ConnectionPoint = null;
+				   m_aEventSinkHelpers = null;
+			   }
+		   }
 	   }
 
 	   public void Dispose()
