@@ -390,9 +390,13 @@ namespace SelviZa.TALMETRA.Interop
                 if (!s_icons.TryGetValue(iconHandle, out icon))
                     return;
             }
-            g.InterpolationMode = InterpolationMode.NearestNeighbor;
-            g.DrawImage(icon.Picture, (float)Math.Round(p.X - icon.HotSpot.X), (float)Math.Round(p.Y - icon.HotSpot.Y),
+            RectangleF at = new RectangleF((float)Math.Round(p.X - icon.HotSpot.X), (float)Math.Round(p.Y - icon.HotSpot.Y),
                 icon.Picture.Width, icon.Picture.Height);
+            // An icon far outside the view is left out, as GDI+ refuses coordinates that large.
+            if (!at.IntersectsWith(g.VisibleClipBounds))
+                return;
+            g.InterpolationMode = InterpolationMode.NearestNeighbor;
+            g.DrawImage(icon.Picture, at);
         }
 
         public void DeleteSymbol(int symbolHandle) { throw new NotSupportedException(); }
