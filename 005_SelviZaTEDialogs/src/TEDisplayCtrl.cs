@@ -1085,41 +1085,41 @@ namespace SelviZa.TEDialogs
 			// The saved layer flags are replayed by calling the click handlers, and each handler
 			// toggles through its command. IsRef is set first so the flags are read for the kind
 			// of DTM just loaded; a handler runs only when its flag is on.
-			IRenderingSettings3 rsettung = RenderingSettings as IRenderingSettings3;
-			rsettung.IsRef = refer;
+			IRenderingSettings3 settings = RenderingSettings as IRenderingSettings3;
+			settings.IsRef = refer;
 
 			if (!refer)
 			{
-				if (rsettung.ShowMeshLayer)
+				if (settings.ShowMeshLayer)
 					MeshToggleBtn_Click(this, null);
 
-				if (rsettung.ShowPointsLayer)
+				if (settings.ShowPointsLayer)
 					PointsToggleBtn_Click(this, null);
 
-				if (rsettung.ShowBreaklinesLayer)
+				if (settings.ShowBreaklinesLayer)
 					BreaklineToggleBtn_Click(this, null);
 
-				if (rsettung.ShowContoursLayer)
+				if (settings.ShowContoursLayer)
 					ContoursToggleBtn_Click(this, null);
 			}
 			else
 			{
-				if (rsettung.ShowMeshLayer)
+				if (settings.ShowMeshLayer)
 				{
 					refMeshCheckBox_Click(this, null);
 				}
 
 
-				if (rsettung.ShowPointsLayer)
+				if (settings.ShowPointsLayer)
 				{
 					refPointCheckBox_Click(this, null);
 				}
 
-				if (rsettung.ShowBreaklinesLayer)
+				if (settings.ShowBreaklinesLayer)
 				{
 					refBreaklineCheckBox_Click(this, null);
 				}
-				if (rsettung.ShowContoursLayer)
+				if (settings.ShowContoursLayer)
 				{
 					refContourCheckBox_Click(this, null);
 				}
