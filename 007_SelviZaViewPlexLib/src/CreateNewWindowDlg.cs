@@ -4,7 +4,6 @@ using GalvaNex.Controls;
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 #endregion
