@@ -131,8 +131,8 @@ namespace SelviZa.TECmds
         {
             //Toggle the state of the tool.
             // A pending Z change is saved while the tool is still checked, because
-            // CloseCurrentPost does nothing once Checked is false.
-            if (Checked) CloseCurrentPost();
+            // CloseCurrentPost does nothing once Checked is false (nor when the tool is off).
+            CloseCurrentPost();
             Checked = !Checked;
             Redraw();
 
