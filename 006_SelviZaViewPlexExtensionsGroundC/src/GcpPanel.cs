@@ -382,13 +382,6 @@ namespace SelviZa.ViewPlexExtensions.GroundControlPointPanel
 			set { m_HighlightColor = value; }
 		}
 		/// <summary>
-		/// Returns the current project, as opened through ViewPlex.
-		/// </summary>
-		private IProject2 Project
-		{
-			get { return (this.VPlex == null) ? null : this.VPlex.CurrentProject; }
-		}
-		/// <summary>
 		/// Returns the left oriented image of the active ViewPort.
 		/// </summary>
 		private IOrientedImage CurrentLeftOI
