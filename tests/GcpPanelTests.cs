@@ -60,12 +60,18 @@ namespace ViewPlex.Tests
             List.Items.Cast<ListViewItem>().First(i => i.Text == id).Selected = true;
         }
 
-        /// <summary>Opens the list's context menu on the selected point and clicks the item on the path.</summary>
-        private void Menu(params string[] path)
+        /// <summary>Opens the list's context menu on the selected point.</summary>
+        private ContextMenu PopUp()
         {
             ContextMenu menu = List.ContextMenu;
             typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-            Menu item = menu;
+            return menu;
+        }
+
+        /// <summary>Opens the list's context menu on the selected point and clicks the item on the path.</summary>
+        private void Menu(params string[] path)
+        {
+            Menu item = PopUp();
             foreach (string text in path)
                 item = item.MenuItems.Cast<MenuItem>().First(m => m.Text == text);
             ((MenuItem)item).PerformClick();
@@ -121,10 +127,8 @@ namespace ViewPlex.Tests
             m_viewPlex.CurrentProject = null;
             m_viewPlex.CurrentProject = project;
             Select("201");
-            ContextMenu menu = List.ContextMenu;
-            typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
             Assert.Equal(new[] { "strip1_001.jpg / strip1_002.jpg", "strip1_002.jpg / strip1_003.jpg", "-", "Load" },
-                menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "Load IP").MenuItems.Cast<MenuItem>().Select(m => m.Text));
+                PopUp().MenuItems.Cast<MenuItem>().First(m => m.Text == "Load IP").MenuItems.Cast<MenuItem>().Select(m => m.Text));
         }
 
         private static int Count(IEnumerator e)
