@@ -46,5 +46,35 @@ namespace ViewPlex.Tests
                 viewPlex.Close();
             }
         }
+
+        /// <summary>A host's initializer that implements only the first initializer interface.</summary>
+        private class HostInitializer : IViewPlexInitializer
+        {
+            public string AppName { get; set; }
+            public ViewPort.MouseModeType SystemCursorMode { get; set; }
+            public ViewPort.CollectionMode CollectionMode { get; set; }
+            public System.IntPtr AppIcon { get; set; }
+            public System.IntPtr DocIcon { get; set; }
+            public int MaxUserCreatableViewPortRows { get; set; }
+            public int MaxUserCreatableViewPortColumns { get; set; }
+            public System.Drawing.Size MaxUserCreatableViewPorts { get { return new System.Drawing.Size(2, 2); } }
+            public bool UseDefaultProjectDB { get; set; }
+            public bool UseViewPlexRestartMethod { get; set; }
+        }
+
+        [Fact]
+        public void AHostsFirstInitializerStartsTheWindow()
+        {
+            SelviZa.ViewPlexLib.ViewPlex viewPlex = new SelviZa.ViewPlexLib.ViewPlex();
+            try
+            {
+                viewPlex.AppInitialize(new HostInitializer { AppName = "Host" });
+                Assert.NotNull(viewPlex.CommandManager);
+            }
+            finally
+            {
+                viewPlex.Close();
+            }
+        }
     }
 }

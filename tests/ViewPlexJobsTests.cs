@@ -126,7 +126,12 @@ namespace ViewPlex.Tests
                 Assert.EndsWith("strip1_001.jpg", vp.LeftOrientedImage.Imagename);
                 Assert.False(vp.IsRightImageLoaded);
 
-                // A drop on the right half of a stereo view puts the image into the right eye.
+                // A drop on the right half of a stereo view puts the image into the right eye. A
+                // drag brings the floating windows to the front, and the drop gives them their place back.
+                ViewPortManager floating = (ViewPortManager)plex.CreateViewPortManagerEx(1, 1, 1, false);
+                floating.Show();
+                plex.BringNonMDIVPMgrsToFront();
+                Assert.True(floating.TopMost);
                 ViewPortManager mgr = (ViewPortManager)vp.ViewPortManager;
                 Point p = mgr.PointToScreen(new Point(vp.Bounds.Right - 20, vp.Bounds.Top + vp.Bounds.Height / 2));
                 DragEventArgs e = new DragEventArgs(new DataObject(Node(plex, "strip1_002")), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.None);
@@ -134,10 +139,15 @@ namespace ViewPlex.Tests
                     Call(mgr, handler, mgr, e);
                 Assert.EndsWith("strip1_002.jpg", vp.RightOrientedImage.Imagename);
                 Assert.EndsWith("strip1_001.jpg", vp.LeftOrientedImage.Imagename);
+                Assert.False(floating.TopMost);
 
-                // A pair goes into both eyes; the view showing it is then no longer offered.
+                // A pair goes into both eyes and is told to the pair's listeners; the view showing
+                // it is then no longer offered.
+                System.Collections.Generic.List<object> pairs = new System.Collections.Generic.List<object>();
+                plex.ImagePairLoaded += sender => pairs.Add(sender);
                 Item(ExplorerMenu(plex, "strip1_002 / strip1_003"), "Add to", "View 1").PerformClick();
                 Assert.Same(Asset(plex, "strip1_002 / strip1_003"), vp.ImagePair);
+                Assert.Equal(new object[] { vp }, pairs);
                 Assert.EndsWith("strip1_003.jpg", vp.RightOrientedImage.Imagename);
                 Assert.False(Item(ExplorerMenu(plex, "strip1_002 / strip1_003"), "Add to", "View 1").Enabled);
             });

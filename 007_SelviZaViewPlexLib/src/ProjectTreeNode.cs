@@ -58,6 +58,16 @@ namespace SelviZa.ViewPlexLib
                 // shown and Tag stays null.
                 Text = displayString;
             }
+            catch (NotSupportedException)
+            {
+                // The same for a colon that does not follow a drive letter.
+                Text = displayString;
+            }
+            catch (PathTooLongException)
+            {
+                // And for a path too long for the system.
+                Text = displayString;
+            }
 
             // The project root starts expanded.
             Expand();

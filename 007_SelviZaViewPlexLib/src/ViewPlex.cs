@@ -538,8 +538,9 @@ namespace SelviZa.ViewPlexLib {
             m_AllowWarmStart = init.UseViewPlexRestartMethod;
             
             IViewPlexInitializer2 init2 = init as IViewPlexInitializer2;
-            // Expects the initializer to also implement IViewPlexInitializer2.
-            m_AutoFocusActiveViewport = init2.AllowAutoFocusActiveViewport;
+            // An initializer that does not implement IViewPlexInitializer2 leaves auto focus off.
+            if (init2 != null)
+                m_AutoFocusActiveViewport = init2.AllowAutoFocusActiveViewport;
         }
         public void AppInitialize(IViewPlexInitializer initializer)
         {
@@ -2314,6 +2315,7 @@ namespace SelviZa.ViewPlexLib {
 			SetDevicePoint();
 			UpdateCorrelationElevationSource();
             OnImageLoaded(sender);
+            OnImagePairLoaded(sender);
         }
         protected void ViewPlex_ViewPortActivated(object sender, System.EventArgs e)
 		{
@@ -4835,7 +4837,7 @@ namespace SelviZa.ViewPlexLib {
             {
                 if (v.MdiParent == null && v.TopMost == false)
                 {
-                    v.TopMost = false;
+                    v.TopMost = true;
                     v.WasBroughtToFront = true;
                 }
             }
