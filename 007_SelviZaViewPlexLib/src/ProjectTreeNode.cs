@@ -52,20 +52,11 @@ namespace SelviZa.ViewPlexLib
                 Text = Path.GetFileName(displayString);
                 Tag = displayString;
             }
-            catch (ArgumentException)
+            catch (Exception e) when (e is ArgumentException || e is NotSupportedException || e is PathTooLongException)
             {
-                // GetFullPath rejected the string, for example an empty one, so the raw text is
-                // shown and Tag stays null.
-                Text = displayString;
-            }
-            catch (NotSupportedException)
-            {
-                // The same for a colon that does not follow a drive letter.
-                Text = displayString;
-            }
-            catch (PathTooLongException)
-            {
-                // And for a path too long for the system.
+                // GetFullPath rejected the string, for example an empty one, one with a colon that
+                // does not follow a drive letter, or one too long, so the raw text is shown and Tag
+                // stays null.
                 Text = displayString;
             }
 
